@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Cydetra.Enforcer.Alfa.Compiler;
 using Cydetra.Enforcer.Alfa.Compiler.Symbols;
-using Cydetra.Enforcer.LanguageModelBase.Compiler.Symbols;
 using Cydetra.Enforcer.PAP;
 using Cydetra.Enforcer.PolicyModels;
 

@@ -715,8 +715,8 @@ internal class AlfaCompilerFirstPassListener(
     private FunctionArgument GetAnonymousFunctionArgument(AlfaParser.FunctionSignatureAnonymousArgumentContext nonParamsArgument, FunctionArgumentQuantity quantity)
     {
         var argumentType = nonParamsArgument.bagOfTypeName() is not null
-            ? FunctionArgumentType.RequiredBag
-            : FunctionArgumentType.Required;
+            ? FunctionArgumentType.BagOf
+            : FunctionArgumentType.Value;
 
         var typeName = nonParamsArgument.bagOfTypeName()?.typeName() ?? nonParamsArgument.typeName();
 
@@ -728,8 +728,8 @@ internal class AlfaCompilerFirstPassListener(
     private FunctionArgument GetNamedFunctionArgument(AlfaParser.FunctionSignatureNamedArgumentContext nonParamsArgument, FunctionArgumentQuantity quantity)
     {
         var argumentType = nonParamsArgument.bagOfTypeName() is not null
-            ? FunctionArgumentType.RequiredBag
-            : FunctionArgumentType.Required;
+            ? FunctionArgumentType.BagOf
+            : FunctionArgumentType.Value;
         var typeName = nonParamsArgument.bagOfTypeName()?.typeName() ?? nonParamsArgument.typeName();
 
         var valueType = GetValueType(typeName);

@@ -1,5 +1,6 @@
 using Cydetra.Enforcer.Alfa.Compiler;
 using Cydetra.Enforcer.Alfa.Compiler.Symbols;
+using Cydetra.Enforcer.Oasis.PolicyModel;
 using Cydetra.Enforcer.PAP;
 using Cydetra.Enforcer.Services;
 

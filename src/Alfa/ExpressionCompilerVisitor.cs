@@ -1,12 +1,9 @@
 using Alfa.Parser;
 using Cydetra.Enforcer.Alfa.Compiler;
-using Cydetra.Enforcer.Alfa.Compiler.ElementLookups;
 using Cydetra.Enforcer.Alfa.Compiler.Symbols;
-using Cydetra.Enforcer.Alfa.Compiler.Symbols.StructuredTypes;
 using Cydetra.Enforcer.Oasis.PolicyModel;
 using Cydetra.Enforcer.PAP;
 using Cydetra.Enforcer.PolicyModels;
-using Cydetra.Enforcer.PolicyModels.Exceptions;
 using Cydetra.Enforcer.PolicyModels.StructuredAttributes;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -15,7 +12,6 @@ using Antlr4.Runtime.Misc;
 using System.Collections.Concurrent;
 using Antlr4.Runtime;
 using Antlr4.Runtime.Tree;
-using Cydetra.Enforcer.PolicyModels.StructuredAttributes.Values;
 
 namespace Cydetra.Enforcer.Alfa
 {
@@ -316,7 +312,7 @@ namespace Cydetra.Enforcer.Alfa
                 state.ElementsUnderConstruction.ConditionBuilders.Add(symbol.FullyQualifiedName, builder);
             }
 
-            var evaluateMethod = builder.Condition.GetType().GetMethod(nameof(Condition.Evaluate), BindingFlags.Instance | BindingFlags.Public)!;
+            var evaluateMethod = builder.Condition.GetType().GetMethod(nameof(IOasisEvaluable<int>.Evaluate), BindingFlags.Instance | BindingFlags.Public)!;
 
             return Expression.Call(
                 Expression.Constant(builder.Condition),
@@ -339,7 +335,7 @@ namespace Cydetra.Enforcer.Alfa
                 state.ElementsUnderConstruction.LetExpressionBuilders.Add(symbol.FullyQualifiedName, builder);
             }
 
-            var evaluateMethod = builder.Expression.GetType().GetMethod(nameof(PolicyExpression<int>.Evaluate), BindingFlags.Instance | BindingFlags.Public)!;
+            var evaluateMethod = builder.Expression.GetType().GetMethod(nameof(IOasisEvaluable<int>.Evaluate), BindingFlags.Instance | BindingFlags.Public)!;
 
             return Expression.Call(
                 Expression.Constant(builder.Expression),
@@ -458,7 +454,7 @@ namespace Cydetra.Enforcer.Alfa
                 state.ElementsUnderConstruction.LetExpressionBuilders.Add(expressionSymbol.FullyQualifiedName, builder);
             }
 
-            var evaluateMethod = builder.Expression.GetType().GetMethod(nameof(PolicyExpression<int>.Evaluate), BindingFlags.Instance | BindingFlags.Public)!;
+            var evaluateMethod = builder.Expression.GetType().GetMethod(nameof(IOasisEvaluable<int>.Evaluate), BindingFlags.Instance | BindingFlags.Public)!;
             var expression = Expression.Call(
                 Expression.Constant(builder.Expression),
                 evaluateMethod,
@@ -633,7 +629,7 @@ namespace Cydetra.Enforcer.Alfa
                 state.ElementsUnderConstruction.LetExpressionBuilders.Add(expressionSymbol.FullyQualifiedName, builder);
             }
 
-            var evaluateMethod = builder.Expression.GetType().GetMethod(nameof(PolicyExpression<int>.Evaluate), BindingFlags.Instance | BindingFlags.Public)!;
+            var evaluateMethod = builder.Expression.GetType().GetMethod(nameof(IOasisEvaluable<int>.Evaluate), BindingFlags.Instance | BindingFlags.Public)!;
             var expression = Expression.Call(
                 Expression.Constant(builder.Expression),
                 evaluateMethod,
@@ -724,7 +720,7 @@ namespace Cydetra.Enforcer.Alfa
                 state.ElementsUnderConstruction.LetExpressionBuilders.Add(expressionSymbol.FullyQualifiedName, builder);
             }
 
-            var evaluateMethod = builder.Expression.GetType().GetMethod(nameof(PolicyExpression<int>.Evaluate), BindingFlags.Instance | BindingFlags.Public)!;
+            var evaluateMethod = builder.Expression.GetType().GetMethod(nameof(IOasisEvaluable<int>.Evaluate), BindingFlags.Instance | BindingFlags.Public)!;
 
             // A let expression found under the full identifier is referenced as a whole. Otherwise
             // the last dotted segment is treated as a field of the expression's structured result.
@@ -793,7 +789,7 @@ namespace Cydetra.Enforcer.Alfa
                 state.ElementsUnderConstruction.LetExpressionBuilders.Add(expressionSymbol.FullyQualifiedName, builder);
             }
 
-            var evaluateMethod = builder.Expression.GetType().GetMethod(nameof(PolicyExpression<int>.Evaluate), BindingFlags.Instance | BindingFlags.Public)!;
+            var evaluateMethod = builder.Expression.GetType().GetMethod(nameof(IOasisEvaluable<int>.Evaluate), BindingFlags.Instance | BindingFlags.Public)!;
 
             return Expression.Call(
                 Expression.Constant(builder.Expression),

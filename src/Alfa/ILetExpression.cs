@@ -9,3 +9,10 @@ internal interface ILetExpression<T> : IOasisEvaluable<T>, ILetExpression
 {
     bool IsCompiled { get; }
 }
+
+/// <summary>
+/// A let expression whose result type is only known at run time.
+/// </summary>
+internal interface ILetExpression
+{
+}

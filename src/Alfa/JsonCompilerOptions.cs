@@ -1,5 +1,6 @@
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using Cydetra.Enforcer.Oasis.PolicyModel;
 using Cydetra.Enforcer.PAP.Store;
 
 namespace Cydetra.Enforcer.Alfa;

@@ -10,7 +10,7 @@ namespace Cydetra.Enforcer.Alfa;
 /// Compiles a let expression body into a delegate of the declared type T. When the body cannot be
 /// compiled or has the wrong type, it records an error instead of throwing.
 /// </summary>
-internal class LetExpressionCompiler<T> : ILetExpressionCompiler<T>
+internal class LetExpressionCompiler<T> : ILetExpressionCompiler
 {
     private readonly IAlfaCompilerServices compilerServices;
     private readonly AlfaCompilerState     state;
