@@ -43,6 +43,15 @@ class OasisAuthorizationPolicyAdapter : AuthorizationPolicy
     private readonly IOasisAuthorizationPolicy toAdapt;
 
     /// <summary>
+    /// Takes the adapted policy's name, by which the provider finds the policy.
+    /// </summary>
+    public OasisAuthorizationPolicyAdapter(IOasisAuthorizationPolicy toAdapt)
+        : base(toAdapt.Name)
+    {
+        this.toAdapt = toAdapt;
+    }
+
+    /// <summary>
     /// Runs only when no cached result exists; obligations are resolved before advice.
     /// </summary>
     protected override async Task<PolicyEvaluationResult> EvaluateOnCacheMiss(

@@ -16,13 +16,12 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
                 [PolicyCombineRule.PermitOverrides] = new Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms.PermitOverrides(),
                 [PolicyCombineRule.DenyOverrides] = new Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms.DenyOverrides(),
                 [PolicyCombineRule.DenyUnlessPermit] = new Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms.DenyUnlessPermit(),
-                [PolicyCombineRule.PermitUnlessDeny] = new Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms.PermitUnlessDeny()
+                [PolicyCombineRule.PermitUnlessDeny] = new Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms.PermitUnlessDeny(),
+                [PolicyCombineRule.OnlyOne] = new Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms.OnlyOneApplicable()
             };
 
         public IOasisPolicyCombineStrategy Create(PolicyCombineRule combineRule)
         {
-            // A rule missing from the table throws KeyNotFoundException from the indexer rather
-            // than a builder exception.
             return policyCombineRules[combineRule];
         }
     }

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using EnumerableEvaluations;
-using Cydetra.Enforcer.Functions;
 using Cydetra.Enforcer.Oasis.Functions;
 using Cydetra.Enforcer.PolicyModels;
 using Cydetra.Enforcer.Services.Logging;

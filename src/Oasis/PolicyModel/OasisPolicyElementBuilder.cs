@@ -1,3 +1,6 @@
+using Cydetra.Enforcer.Oasis.Functions;
+using Cydetra.Enforcer.PolicyModels;
+
 namespace Cydetra.Enforcer.Oasis.PolicyModel;
 
 /// <summary>

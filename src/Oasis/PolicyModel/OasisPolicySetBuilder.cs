@@ -2,6 +2,7 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
 {
     /// <summary>
     /// The Oasis policy set builder.
+    /// Only policy sets accept child policies; child policies are enabled through CanAddChildPolicy.
     /// </summary>
     internal class OasisPolicySetBuilder : OasisPolicyCompositeBuilder
     {

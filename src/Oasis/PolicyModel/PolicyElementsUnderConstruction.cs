@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Cydetra.Enforcer.Alfa;
 
 namespace Cydetra.Enforcer.Oasis.PolicyModel
 {

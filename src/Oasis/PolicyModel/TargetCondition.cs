@@ -23,8 +23,8 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
             try
             {
                 return await this.condition.Evaluate(context, ct).ConfigureAwait(false) 
-                    ? PolicyConditionResult.True 
-                    : PolicyConditionResult.False;
+                    ? PolicyConditionResult.Matched 
+                    : PolicyConditionResult.NoMatch;
             }
             catch (Exception)
             {

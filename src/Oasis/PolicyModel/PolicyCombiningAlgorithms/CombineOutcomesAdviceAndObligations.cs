@@ -1,3 +1,6 @@
+using Cydetra.Enforcer.PolicyModels;
+using Cydetra.Enforcer.Services.Logging;
+
 namespace Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms;
 
 /// <summary>
