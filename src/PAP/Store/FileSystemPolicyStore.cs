@@ -1,3 +1,5 @@
+using Cydetra.Enforcer.PAP.Store.FileSystem;
+
 namespace Cydetra.Enforcer.PAP.Store;
 
 public class FileSystemPolicyStore : IPolicyStore, IDisposable

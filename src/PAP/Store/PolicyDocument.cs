@@ -7,7 +7,7 @@ namespace Cydetra.Enforcer.PAP.Store
     {
         public PolicyDocument(PolicyFormat format, string document, SourceMapEntry[] sourceMap)
         {
-            if (format == PolicyFormat.Unknown)
+            if (format == PolicyFormat.None)
             {
                 throw new ArgumentException("Invalid format", nameof(format));
             }

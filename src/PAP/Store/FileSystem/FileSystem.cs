@@ -91,7 +91,7 @@ internal class FileSystem : IFileSystem, IDisposable
                 var content = await reader.ReadToEndAsync().ConfigureAwait(false);
                 // The type is chosen by extension first, so a config file whose name ends with the
                 // policy extension counts as Alfa.
-                yield return new PolicyFile(file.FullName, content, IsAlfaFile(file) ? PolicyFileType.Alfa : PolicyFileType.Json);
+                yield return new PolicyFile(file.FullName, content, IsAlfaFile(file) ? PolicyFileType.PolicyFile : PolicyFileType.AlfaConfiguration);
             }
 
             foreach (var subDirectory in directory.GetDirectories())

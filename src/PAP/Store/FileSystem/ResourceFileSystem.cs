@@ -68,7 +68,7 @@ internal class ResourceFileSystem : IFileSystem
 
                 // Any accepted resource that does not end in the policy extension is, by
                 // IsAlfaOrConfigFile, the config file.
-                var type = IsAlfaFile(resourceName) ? PolicyFileType.COLLABORATION : PolicyFileType.CONFIGURATION;
+                var type = IsAlfaFile(resourceName) ? PolicyFileType.PolicyFile : PolicyFileType.AlfaConfiguration;
 
                 yield return new PolicyFile(file, content, type);
             }
