@@ -16,7 +16,7 @@ class OasisAuthorizationPolicyAdapter : AuthorizationPolicy
 {
     /// <summary>
     /// Every standard outcome must have an entry or the indexer in the evaluation throws;
-    /// NotApplicable and both partial Indeterminates all collapse to Indeterminate.
+    /// both partial Indeterminates collapse to Indeterminate.
     /// </summary>
     private static readonly Dictionary<OasisPolicyEvaluationOutcome, PolicyOutcome> policyOutcomeMap = new()
     {
@@ -36,7 +36,7 @@ class OasisAuthorizationPolicyAdapter : AuthorizationPolicy
             OasisPolicyEvaluationOutcome.IndeterminatePermit, PolicyOutcome.Indeterminate
         },
         {
-            OasisPolicyEvaluationOutcome.NotApplicable, PolicyOutcome.Indeterminate
+            OasisPolicyEvaluationOutcome.NotApplicable, PolicyOutcome.NotApplicable
         }
     };
 

@@ -1,8 +1,8 @@
 namespace Cydetra.Enforcer.Oasis.PolicyModel;
 
 /// <summary>
-/// A policy rule that evaluates to an OASIS policy result.
+/// A policy rule; composite builders hold it among their child policies.
 /// </summary>
-internal interface IPolicyRule : IOasisEvaluable<OasisPolicyEvaluationResult>
+internal interface IPolicyRule : IOasisAuthorizationPolicy
 {
 }

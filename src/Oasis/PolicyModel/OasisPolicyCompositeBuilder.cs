@@ -66,8 +66,6 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
                 throw new OasisPolicyBuilderException(
                     $"You can't add policy rules to {Name} only to policies");
             }
-            // The cast throws InvalidCastException for rules that do not also implement
-            // IOasisAuthorizationPolicy.
             children.Add((IOasisAuthorizationPolicy)rule);
             return this;
         }
