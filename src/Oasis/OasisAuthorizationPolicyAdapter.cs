@@ -16,7 +16,7 @@ class OasisAuthorizationPolicyAdapter : AuthorizationPolicy
 {
     /// <summary>
     /// Every standard outcome must have an entry or the indexer in the evaluation throws;
-    /// NotApplicable and both partial Indeterminates all collapse to Indeterminate.
+    /// both partial Indeterminates collapse to Indeterminate.
     /// </summary>
     private static readonly Dictionary<OasisPolicyEvaluationOutcome, PolicyOutcome> policyOutcomeMap = new()
     {
@@ -36,11 +36,20 @@ class OasisAuthorizationPolicyAdapter : AuthorizationPolicy
             OasisPolicyEvaluationOutcome.IndeterminatePermit, PolicyOutcome.Indeterminate
         },
         {
-            OasisPolicyEvaluationOutcome.NotApplicable, PolicyOutcome.Indeterminate
+            OasisPolicyEvaluationOutcome.NotApplicable, PolicyOutcome.NotApplicable
         }
     };
 
     private readonly IOasisAuthorizationPolicy toAdapt;
+
+    /// <summary>
+    /// Takes the adapted policy's name, by which the provider finds the policy.
+    /// </summary>
+    public OasisAuthorizationPolicyAdapter(IOasisAuthorizationPolicy toAdapt)
+        : base(toAdapt.Name)
+    {
+        this.toAdapt = toAdapt;
+    }
 
     /// <summary>
     /// Runs only when no cached result exists; obligations are resolved before advice.
