@@ -1,5 +1,3 @@
-using Cydetra.Enforcer.Services.Configuration.ConfigurationModel.ObligationConditions;
-
 namespace Cydetra.Enforcer.PEP;
 
 /// <summary>

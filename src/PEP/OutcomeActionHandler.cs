@@ -1,4 +1,3 @@
-using Cydetra.Enforcer.Policies;
 using Cydetra.Enforcer.PolicyModels;
 using Cydetra.Enforcer.Services.Logging;
 using System.Collections.Generic;
@@ -11,6 +10,14 @@ namespace Cydetra.Enforcer.PEP;
 /// </summary>
 public abstract class OutcomeActionHandler : INameable
 {
+    /// <summary>
+    /// Protected so that only derived handlers can be constructed; the resolver picks an instance
+    /// by its Name, which must be unique across all handlers and factories.
+    /// </summary>
+    protected OutcomeActionHandler()
+    {
+    }
+
     public abstract string Name { get; }
 
     public abstract Task Execute(IEnumerable<PolicyAttributeValue> parameters, IEnforcerLogger evaluationLogger);

@@ -1,6 +1,3 @@
-using Cydetra.Enforcer.Services.Configuration;
-using Cydetra.Enforcer.Services.Configuration.ConfigurationModel;
-
 namespace Cydetra.Enforcer.PEP;
 
 /// <summary>

@@ -1,7 +1,4 @@
 using Microsoft.Extensions.Options;
-using Cydetra.Enforcer.Services.Configuration;
-using Cydetra.Enforcer.Services.Configuration.ConfigurationModel;
-using Cydetra.Enforcer.Services.Configuration.ConfigurationModel.ObligationConditions;
 using Cydetra.Enforcer.Services.Logging;
 
 namespace Cydetra.Enforcer.PEP;
