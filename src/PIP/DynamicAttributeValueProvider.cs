@@ -335,25 +335,25 @@ public class DynamicAttributeValueProvider : AttributeValueProvider,
     }
 
     public IDynamicAttributeValueProvider AddStructuredAttribute(string category, string id,
-        params StructuredAttributes.StructuredAttribute[] values)
+        params PolicyModels.StructuredAttributes.StructuredAttribute[] values)
     {
         return Add(new PolicyAttribute(id, PolicyValueType.Structured, category), values);
     }
 
     public IDynamicAttributeValueProvider AddStructuredAttribute(
-        PolicyAttribute attribute, params StructuredAttributes.StructuredAttribute[] values)
+        PolicyAttribute attribute, params PolicyModels.StructuredAttributes.StructuredAttribute[] values)
     {
         return Add(attribute, values);
     }
 
     public IDynamicAttributeValueProvider AddStructuredAttribute(string category, string id, PolicyAttributeSensitivity sensitivity,
-        params StructuredAttributes.StructuredAttribute[] values)
+        params PolicyModels.StructuredAttributes.StructuredAttribute[] values)
     {
         return Add(new PolicyAttribute(id, PolicyValueType.Structured, category), sensitivity, values);
     }
 
     public IDynamicAttributeValueProvider AddStructuredAttribute(
-        PolicyAttribute attribute, PolicyAttributeSensitivity sensitivity, params StructuredAttributes.StructuredAttribute[] values)
+        PolicyAttribute attribute, PolicyAttributeSensitivity sensitivity, params PolicyModels.StructuredAttributes.StructuredAttribute[] values)
     {
         return Add(attribute, sensitivity, values);
     }
@@ -372,7 +372,7 @@ public class DynamicAttributeValueProvider : AttributeValueProvider,
         // StructuredAttribute values. Otherwise it throws before anything is stored or a category
         // is registered.
         if (attribute.RuntimeType != typeof(T) ||
-            (attribute.Type == PolicyValueType.Structured && !typeof(StructuredAttributes.StructuredAttribute).IsAssignableFrom(typeof(T))))
+            (attribute.Type == PolicyValueType.Structured && !typeof(PolicyModels.StructuredAttributes.StructuredAttribute).IsAssignableFrom(typeof(T))))
         {
             throw new PolicyAttributeTypeMismatchException(attribute, typeof(T));
         }

@@ -3,7 +3,6 @@ using Cydetra.Enforcer.PolicyModels;
 using Cydetra.Enforcer.PolicyModels.StructuredAttributes;
 using Cydetra.Enforcer.Services.Logging;
 using Cydetra.Enforcer.Services.PropertyAccess;
-using Cydetra.Enforcer.Services.Reflection;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -230,13 +229,13 @@ namespace Cydetra.Enforcer.PIP
                     values = new T[] { (T)Convert.ChangeType(value, typeof(T)) };
                 }
 
-                return new AttributeValueResult<T>(values, returnedValue: true, sensitivity: pava.Sensitivity);
+                return new AttributeValueResult<T>(values, isCacheable: true, sensitivity: pava.Sensitivity);
             }
 
             return new AttributeValueResult<T>
             (
                 conversionMetadata.IsCollection ? (T[])ConvertToArray<T, T>(value) : new T[] { (T)value },
-                returnedValue: true,
+                isCacheable: true,
                 sensitivity: pava.Sensitivity
             );
         }
