@@ -79,6 +79,7 @@ namespace Cydetra.Enforcer
             var configOptions = (EnforcerOptions o) =>
             {
                 o.PolicyInformationPointFailureBehavior = publicOptions.PolicyInformationPointFailureBehavior;
+                o.DiagnosticAttributeSensitivityLoggingLevel = publicOptions.DiagnosticAttributeSensitivityLoggingLevel;
                 o.Licensee = publicOptions.Licensee;
                 o.LicenseKey = publicOptions.LicenseKey;
                 o.OmitStandardPIPs = publicOptions.OmitStandardPIPs;
@@ -158,6 +159,7 @@ namespace Cydetra.Enforcer
             // added through the builder are still registered.
             if (!publicOptions.OmitStandardPIPs)
             {
+                services.AddSingleton<IPointInTimeService, SystemPointInTimeService>();
                 services.AddTransient<IAttributeValueProvider, EnvironmentAttributeValueProvider>();
             }
 
