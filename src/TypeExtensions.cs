@@ -91,9 +91,8 @@ namespace Cydetra.Enforcer
 
             // If the type is an IEnumerable for example, this method would return the type of its element
             // If the type is a Nullable, this method would return the underlying type
-            Type t = type.GetUnderlyingType();
-            // A bare scalar such as int gets null from GetUnderlyingType, so this returns false
-            // for it; only arrays, collections and nullables of a mapped type succeed.
+            // A bare scalar such as int is its own underlying type
+            Type t = type.GetUnderlyingType() ?? type;
             if (t == null)
             {
                 return false;
