@@ -9,16 +9,21 @@
  * the repository root:
  *
  *   mkdir -p /tmp/antlrng && (cd /tmp/antlrng && npm i antlr-ng@1.0.10)
- *   /tmp/antlrng/node_modules/.bin/antlr-ng -Dlanguage=CSharp -p Alfa.Parser -l false -v false \
+ *   rm -rf /tmp/alfa-gen
+ *   /tmp/antlrng/node_modules/.bin/antlr-ng -Dlanguage=CSharp -p Alfa.Parser -l true -v true \
  *       -o /tmp/alfa-gen src/Alfa/Parser/Alfa.g4
  *   sed -E 's/^public partial class Alfa(Parser|Lexer) /internal partial class Alfa\1 /' \
  *       /tmp/alfa-gen/AlfaParser.cs > src/Alfa/Parser/AlfaParser.cs
  *   sed -E 's/^public partial class Alfa(Parser|Lexer) /internal partial class Alfa\1 /' \
  *       /tmp/alfa-gen/AlfaLexer.cs > src/Alfa/Parser/AlfaLexer.cs
  *
- * The sed step makes the two generated classes internal: the committed listener and visitor are
- * internal, and a public parser cannot expose them in its signatures. Do not commit the .interp
- * and .tokens files.
+ * Keep "-l true -v true": without them the context classes lose their EnterRule/ExitRule/Accept
+ * methods. Only AlfaParser.cs and AlfaLexer.cs are copied; the listener/visitor files antlr-ng
+ * writes to /tmp/alfa-gen are only for comparing method order with the committed ones, and the
+ * .interp and .tokens files are not committed either. The sed step makes the two generated
+ * classes internal: the committed listener and visitor are internal, and a public parser cannot
+ * expose them in its signatures. ObligationContext/AdviceContext get IObligationAndAdvice from
+ * the hand-written AlfaParser.ObligationAndAdvice.cs.
  *
  * Numbering contract (the compiler hard-codes these numbers, see TokenToValueTypeHelper,
  * AlfaCompilerFirstPassListener, StructuredAttributeSymbol, ArithmeticFunctionIdentifier and
