@@ -5,6 +5,7 @@ using Alfa.Parser;
 using Antlr4.Runtime;
 using Antlr4.Runtime.Tree;
 using Cydetra.Enforcer.Alfa.Compiler.Symbols;
+using Cydetra.Enforcer.Alfa.Extensions;
 using Cydetra.Enforcer.Alfa.Printing;
 using Cydetra.Enforcer.PAP;
 using Cydetra.Enforcer.PolicyModels;

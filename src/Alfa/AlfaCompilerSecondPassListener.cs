@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cydetra.Enforcer.Alfa.Compiler.Symbols;
+using Cydetra.Enforcer.Alfa.Extensions;
 using Cydetra.Enforcer.Oasis;
 using Cydetra.Enforcer.Oasis.PolicyModel;
 using Cydetra.Enforcer.PolicyModels;

@@ -1,4 +1,5 @@
 using Cydetra.Enforcer.Alfa;
+using Cydetra.Enforcer.Oasis.PolicyModel;
 using Cydetra.Enforcer.PAP.Functions;
 using Cydetra.Enforcer.PAP.Store;
 using Cydetra.Enforcer.PolicyModels;
