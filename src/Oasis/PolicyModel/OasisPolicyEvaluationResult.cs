@@ -14,6 +14,12 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
     internal class OasisPolicyEvaluationResult
     {
         /// <summary>
+        /// One empty sequence shared by all results built without actions.
+        /// </summary>
+        private static readonly IEnumerable<Func<PolicyEvaluationContext, CancellationToken, Task<PolicyEvaluationAction>>> NoPolicyEvaluationActions =
+            Enumerable.Empty<Func<PolicyEvaluationContext, CancellationToken, Task<PolicyEvaluationAction>>>();
+
+        /// <summary>
         /// Shared instances with no actions; they are never given obligations or advice, so reuse
         /// across evaluations is sound.
         /// </summary>
@@ -22,12 +28,6 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
 
         public static readonly OasisPolicyEvaluationResult NotApplicable =
             new OasisPolicyEvaluationResult(OasisPolicyEvaluationOutcome.NotApplicable);
-
-        /// <summary>
-        /// One empty sequence shared by all results built without actions.
-        /// </summary>
-        private static readonly IEnumerable<Func<PolicyEvaluationContext, CancellationToken, Task<PolicyEvaluationAction>>> NoPolicyEvaluationActions =
-            Enumerable.Empty<Func<PolicyEvaluationContext, CancellationToken, Task<PolicyEvaluationAction>>>();
 
         public OasisPolicyEvaluationOutcome Outcome { get; }
 
