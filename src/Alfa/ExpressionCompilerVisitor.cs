@@ -1316,7 +1316,9 @@ namespace Cydetra.Enforcer.Alfa
                 // "IsEqualIgnoreCase" function from the element lookup, and != is its negation.
                 // Other string operators keep their normal case-sensitive path.
                 if (contextOp.Type == AlfaParser.OP_EQ) return CompileStringEqualityIgnoreCaseExpression(lhs, rhs, contextOp);
-                if (contextOp.Type == AlfaParser.OP_NEQ) return Expression.Not(CompileStringEqualityIgnoreCaseExpression(lhs, rhs, contextOp));
+                if (contextOp.Type == AlfaParser.OP_NEQ) return CompileStringEqualityIgnoreCaseExpression(lhs, rhs, contextOp) is { } isEqual
+                    ? Expression.Call(GetType().GetMethod(nameof(NotAsynchronousBoolean), BindingFlags.Static | BindingFlags.NonPublic)!, isEqual)
+                    : null;
             }
 
             // The op token must be one of the keys registered in asyncBooleanOperations. Any other
@@ -1327,10 +1329,9 @@ namespace Cydetra.Enforcer.Alfa
 
         private Expression CompileStringEqualityIgnoreCaseExpression(Expression lhs, Expression rhs, IToken op)
         {
-            state.ElementLookup.TryFindFunction("IsEqualIgnoreCase", out var function);
             var functionArguments = MapExpressionArgumentsToFunctionArguments(new Expression[] { lhs, rhs });
 
-            if (!function.TryFindSignature(functionArguments, out var functionSignature1))
+            if (!state.ElementLookup.TryFindFunction("IsEqualIgnoreCase", out var function) || !function.TryFindSignature(functionArguments, out var functionSignature1))
             {
                 compilerServices.AddError(sourceFileName, op, "No string ignore case comparison found with matching signature");
                 return null;

@@ -41,6 +41,13 @@ internal class PolicyFunctionResolver : IPolicyFunctionResolver
             MethodInfo methodOption;
             if (VerifyFunctionSignatureMatches(signature, potentialMatch, out methodOption))
             {
+                // A non-generic implementation fits the declared types exactly, so it wins over a
+                // generic one that also matches.
+                if (boundMatch != null && boundMatch.IsGenericMethod != methodOption.IsGenericMethod)
+                {
+                    boundMatch = boundMatch.IsGenericMethod ? methodOption : boundMatch;
+                    continue;
+                }
                 if (boundMatch != null)
                 {
                     var message = CreateCollisionMessage(functionName, boundMatch, methodOption);
