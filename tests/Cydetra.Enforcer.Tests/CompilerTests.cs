@@ -40,3 +40,31 @@ public class CompilerTests
         Assert.Equal(PolicyOutcome.NotApplicable, (await Decide("acme.policies.root", Request(("role", "clerk"), ("amount", 1L)), Declarations, policy)).Outcome);
     }
 }
+
+public class CompileErrorTests
+{
+    private static async Task<string> SingleError(string body)
+    {
+        var errors = await CompileErrors.Of("p.root", "namespace p {\n" + body + "\n}");
+        return Assert.Single(errors);
+    }
+
+    [Fact]
+    public async Task SyntaxErrorGetsTheFriendlyMessageAtItsPosition()
+    {
+        var error = await SingleError("policy root { apply denyOverrides rule { permit condition 1 == } }");
+        Assert.StartsWith("policy0.alfa:2:", error);
+        Assert.Contains("Syntax error in", error);
+    }
+
+    [Theory]
+    [InlineData("policy root { apply denyOverrides rule { permit condition missing == 1 } }", "policy0.alfa:2:58 missing attribute is undefined")]
+    [InlineData("attribute a { category = subjectCat type = string }\nattribute a { category = subjectCat type = string }\npolicy root { apply denyOverrides rule { permit } }", "policy0.alfa:3:10 Duplicate declaration")]
+    [InlineData("attribute a { category = subjectCat type = string }\npolicy root { apply denyOverrides rule { permit condition a == 1 } }", "policy0.alfa:3:58 Operator == can not be applied to String and Integer")]
+    [InlineData("condition c1 = c2\ncondition c2 = c1\npolicy root { apply denyOverrides rule { permit condition c1 } }", "policy0.alfa:2:10 Cyclic reference detected from p.c1")]
+    public async Task UnknownDuplicateMismatchedAndCyclicReferencesAreReportedWithTheirPosition(string body, string firstError)
+    {
+        var errors = await CompileErrors.Of("p.root", "namespace p {\n" + body + "\n}");
+        Assert.StartsWith(firstError, errors[0]);
+    }
+}

@@ -7,6 +7,7 @@ using Cydetra.Enforcer.PolicyModels;
 using Cydetra.Enforcer.Services.Logging;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
+using Xunit;
 
 namespace Cydetra.Enforcer.Tests;
 
@@ -86,5 +87,18 @@ internal static class Harness
             };
         }
         return request;
+    }
+}
+
+internal static class CompileErrors
+{
+    /// <summary>
+    /// The errors the provider reports for the given sources, as "file:line:column message".
+    /// </summary>
+    public static async Task<string[]> Of(string root, params string[] sources)
+    {
+        using var container = Harness.Start(root, null, sources);
+        var error = await Assert.ThrowsAsync<PolicyCompilationException>(() => container.GetRequiredService<IAuthorizationPolicyProvider>().GetPolicy(root, CancellationToken.None));
+        return error.Errors.Select(e => $"{e.Source}:{e.Line}:{e.Column} {e.Message}").ToArray();
     }
 }
