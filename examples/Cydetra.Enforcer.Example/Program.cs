@@ -18,10 +18,10 @@ for (var i = 0; i < args.Length; i++)
 {
     if (args[i] == "--licensee") { licensee = args[++i]; continue; }
     if (args[i] == "--license") { licenseKey = args[++i]; continue; }
-    var (name, value) = (args[i].Split('=', 2)[0], args[i].Split('=', 2)[1]);
-    var (category, id) = declared[name];
-    if (long.TryParse(value, out var number)) request.AddInteger(category, id, number);
-    else request.AddString(category, id, value);
+    var pair = args[i].Split('=', 2);
+    var (category, id) = declared[pair[0]];
+    if (long.TryParse(pair[1], out var number)) request.AddInteger(category, id, number);
+    else request.AddString(category, id, pair[1]);
 }
 
 var services = new ServiceCollection();
