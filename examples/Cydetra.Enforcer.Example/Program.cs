@@ -27,6 +27,7 @@ for (var i = 0; i < args.Length; i++)
 var services = new ServiceCollection();
 services.AddEnforcer("example.payments.root", o => { o.Licensee = licensee; o.LicenseKey = licenseKey; })
     .AddFileSystemPolicyStore(Path.Combine(AppContext.BaseDirectory, "policies"))
+    .AddPolicyAttributeProvider(request)
     .AddOutcomeActionHandler<AuditPaymentHandler>()
     .AddPolicyEnforcementPoint(o => { });
 
@@ -34,7 +35,7 @@ using var provider = services.BuildServiceProvider();
 using var scope = provider.CreateScope();
 try
 {
-    var outcome = await scope.ServiceProvider.GetRequiredService<IPolicyEnforcementPoint>().Evaluate(request);
+    var outcome = await scope.ServiceProvider.GetRequiredService<IPolicyEnforcementPoint>().Evaluate();
     Console.WriteLine($"Outcome: {outcome.Outcome}");
     foreach (var advice in outcome.UnresolvedAdvice)
     {

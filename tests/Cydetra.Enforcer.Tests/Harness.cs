@@ -58,7 +58,8 @@ internal static class Harness
     public static ServiceProvider Start(string root, Action<EnforcerBuilder> configure, params string[] sources)
     {
         var services = new ServiceCollection();
-        var builder = services.AddEnforcer(root).AddPolicyStore<InMemoryPolicyStore>().AddPolicyEnforcementPoint(_ => { });
+        var builder = services.AddEnforcer(root).AddPolicyEnforcementPoint(_ => { });
+        if (sources.Length > 0) builder.AddPolicyStore<InMemoryPolicyStore>();
         services.AddSingleton(new StoreFiles(sources.Select((s, i) => s.StartsWith('{')
             ? new PolicyFile("alfaconfig.json", s, PolicyFileType.AlfaConfiguration)
             : new PolicyFile($"policy{i}.alfa", s, PolicyFileType.PolicyFile)).ToArray()));
@@ -70,6 +71,11 @@ internal static class Harness
     public static async Task<PolicyEvaluationResult> Decide(string root, IAttributeValueProvider request, params string[] sources)
     {
         using var container = Start(root, null, sources);
+        return await Decide(container, request);
+    }
+
+    public static async Task<PolicyEvaluationResult> Decide(IServiceProvider container, IAttributeValueProvider request)
+    {
         using var scope = container.CreateScope();
         return await scope.ServiceProvider.GetRequiredService<IPolicyDecisionPointFactory>().Create().EvaluatePolicy(request, new NullEnforcerLogger());
     }
