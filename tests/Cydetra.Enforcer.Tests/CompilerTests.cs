@@ -39,6 +39,60 @@ public class CompilerTests
         Assert.Equal(PolicyOutcome.Deny, (await Decide("acme.policies.root", Request(("role", "manager"), ("amount", 250L)), Declarations, policy)).Outcome);
         Assert.Equal(PolicyOutcome.NotApplicable, (await Decide("acme.policies.root", Request(("role", "clerk"), ("amount", 1L)), Declarations, policy)).Outcome);
     }
+    [Theory]
+    [InlineData("denyOverrides", "p d", PolicyOutcome.Deny)]
+    [InlineData("permitOverrides", "d p", PolicyOutcome.Permit)]
+    [InlineData("firstApplicable", "n d p", PolicyOutcome.Deny)]
+    [InlineData("denyUnlessPermit", "n", PolicyOutcome.Deny)]
+    [InlineData("permitUnlessDeny", "n", PolicyOutcome.Permit)]
+    [InlineData("onlyOneApplicable", "n d", PolicyOutcome.Deny)]
+    [InlineData("onlyOneApplicable", "p d", PolicyOutcome.Indeterminate)]
+    [InlineData("onlyOneApplicable", "n", PolicyOutcome.NotApplicable)]
+    public async Task EachCombiningAlgorithmCombinesItsChildren(string algorithm, string children, PolicyOutcome expected)
+    {
+        var policy = $$"""
+            namespace c {
+                rule permitted { permit }
+                policy p { apply firstApplicable permitted }
+                policy d { apply firstApplicable rule { deny } }
+                policy n { target clause false apply firstApplicable rule { permit } }
+                policyset root { apply {{algorithm}} {{children}} }
+            }
+            """;
+
+        Assert.Equal(expected, (await Decide("c.root", null, policy)).Outcome);
+    }
+
+    [Fact]
+    public async Task ObligationsAndAdviceOfTheDecidingEffectComeBackWithTheirAttributes()
+    {
+        const string policy = """
+            namespace o {
+                import acme.*
+                obligation log = "urn:log"
+                advice hint = "urn:hint"
+                policy root {
+                    apply firstApplicable
+                    rule {
+                        deny
+                        condition amount > 10
+                        on deny { obligation log { role = role  amount = amount } }
+                        on permit { advice hint { role = "never" } }
+                    }
+                    on deny { advice hint { role = "denied" } }
+                }
+            }
+            """;
+
+        var result = await Decide("o.root", Request(("role", "clerk"), ("amount", 20L)), Declarations, policy);
+
+        Assert.Equal(PolicyOutcome.Deny, result.Outcome);
+        var log = Assert.Single(result.Obligations);
+        Assert.Equal("urn:log", log.Name);
+        Assert.Equal(["clerk"], log.Arguments.Single(a => a.Name == "role").GetValue<string>());
+        Assert.Equal([20L], log.Arguments.Single(a => a.Name == "amount").GetValue<long>());
+        Assert.Equal(["denied"], Assert.Single(result.Advice).Arguments.Single().GetValue<string>());
+    }
 }
 
 public class CompileErrorTests

@@ -1,0 +1,41 @@
+using Cydetra.Enforcer.PolicyModels;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using static Cydetra.Enforcer.Tests.Harness;
+
+namespace Cydetra.Enforcer.Tests;
+
+public class StoreTests
+{
+    private static string Policy(string effect) => $"namespace fs {{ policy root {{ apply denyOverrides rule {{ {effect} }} }} }}";
+
+    [Fact]
+    public async Task FileSystemStoreReadsEveryPolicyFileAndRecompilesAfterAChange()
+    {
+        var root = Directory.CreateTempSubdirectory().FullName;
+        Directory.CreateDirectory(Path.Combine(root, "nested"));
+        File.WriteAllText(Path.Combine(root, "nested", "root.policy"), Policy("permit"));
+        File.WriteAllText(Path.Combine(root, "ignored.alfa"), "not a policy");
+        File.WriteAllText(Path.Combine(root, "settings.json"), "{ \"stringEqualityIgnoreCase\": false }");
+        using var container = Start("fs.root", b => b.AddFileSystemPolicyStore(root, ".policy", "settings.json"));
+
+        Assert.Equal(PolicyOutcome.Permit, (await Decide(container, null)).Outcome);
+
+        File.WriteAllText(Path.Combine(root, "nested", "root.policy"), Policy("deny"));
+        var outcome = PolicyOutcome.Permit;
+        for (var wait = 0; wait < 50 && outcome == PolicyOutcome.Permit; wait++)
+        {
+            await Task.Delay(100);
+            outcome = (await Decide(container, null)).Outcome;
+        }
+        Assert.Equal(PolicyOutcome.Deny, outcome);
+    }
+
+    [Fact]
+    public async Task EmbeddedStoreReadsTheResourcesUnderItsRoot()
+    {
+        using var container = Start("embedded.root", b => b.AddEmbeddedPolicyStore(typeof(StoreTests).Assembly, "Cydetra.Enforcer.Tests.Policies"));
+
+        Assert.Equal(PolicyOutcome.Permit, (await Decide(container, null)).Outcome);
+    }
+}
