@@ -106,10 +106,10 @@ public class DurationFunctions
     public static TimeSpan TimeDifference(Time first, Time second) => first - second;
 
     /// <summary>
-    /// Arguments are passed by readonly reference; the result is the same as by value.
+    /// Arguments are passed by value: the function resolver cannot map by-reference (in) parameters.
     /// </summary>
     [PolicyFunction(DateTimeSubtract)]
-    public static TimeSpan DateTimeDifference(in DateTime first, in DateTime second) => first - second;
+    public static TimeSpan DateTimeDifference(DateTime first, DateTime second) => first - second;
 
     [PolicyFunction(DurationPositive)]
     public static TimeSpan Positive(TimeSpan input) => input;
