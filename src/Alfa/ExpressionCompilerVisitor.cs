@@ -1316,7 +1316,7 @@ namespace Cydetra.Enforcer.Alfa
                 // "IsEqualIgnoreCase" function from the element lookup, and != is its negation.
                 // Other string operators keep their normal case-sensitive path.
                 if (contextOp.Type == AlfaParser.OP_EQ) return CompileStringEqualityIgnoreCaseExpression(lhs, rhs, contextOp);
-                if (contextOp.Type == AlfaParser.OP_NEQ) return Expression.Not(CompileStringEqualityIgnoreCaseExpression(lhs, rhs, contextOp));
+                if (contextOp.Type == AlfaParser.OP_NEQ) return Expression.Call(GetType().GetMethod(nameof(NotAsynchronousBoolean), BindingFlags.Static | BindingFlags.NonPublic), CompileStringEqualityIgnoreCaseExpression(lhs, rhs, contextOp));
             }
 
             // The op token must be one of the keys registered in asyncBooleanOperations. Any other
