@@ -24,9 +24,10 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
             new OasisPolicyEvaluationResult(OasisPolicyEvaluationOutcome.NotApplicable);
 
         /// <summary>
-        /// One empty sequence shared by all results built without actions.
+        /// One empty sequence shared by all results built without actions. A property, not a field:
+        /// the static results above are built first and would otherwise get null.
         /// </summary>
-        private static readonly IEnumerable<Func<PolicyEvaluationContext, CancellationToken, Task<PolicyEvaluationAction>>> NoPolicyEvaluationActions =
+        private static IEnumerable<Func<PolicyEvaluationContext, CancellationToken, Task<PolicyEvaluationAction>>> NoPolicyEvaluationActions =>
             Enumerable.Empty<Func<PolicyEvaluationContext, CancellationToken, Task<PolicyEvaluationAction>>>();
 
         public OasisPolicyEvaluationOutcome Outcome { get; }
