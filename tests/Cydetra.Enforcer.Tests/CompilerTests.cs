@@ -97,6 +97,14 @@ public class CompilerTests
 
 public class CompileErrorTests
 {
+    [Fact]
+    public void EveryConstructOfTheGrammarParses()
+    {
+        var parser = new global::Alfa.Parser.AlfaParser(new Antlr4.Runtime.CommonTokenStream(new global::Alfa.Parser.AlfaLexer(new Antlr4.Runtime.AntlrInputStream(File.ReadAllText("everything.alfa.txt")))));
+        parser.body();
+        Assert.Equal(0, parser.NumberOfSyntaxErrors);
+    }
+
     private static async Task<string> SingleError(string body)
     {
         var errors = await CompileErrors.Of("p.root", "namespace p {\n" + body + "\n}");
