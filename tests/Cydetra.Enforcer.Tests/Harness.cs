@@ -56,9 +56,15 @@ internal static class Harness
     /// "alfaconfig.json" is the configuration), and evaluation behind the licence check.
     /// </summary>
     public static ServiceProvider Start(string root, Action<EnforcerBuilder> configure, params string[] sources)
+        => Start(root, _ => { }, configure, sources);
+
+    /// <summary>
+    /// The same start with the enforcer options given to <c>AddEnforcer(root, options)</c>.
+    /// </summary>
+    public static ServiceProvider Start(string root, Action<EnforcerOptions> options, Action<EnforcerBuilder> configure, params string[] sources)
     {
         var services = new ServiceCollection();
-        var builder = services.AddEnforcer(root).AddPolicyEnforcementPoint(_ => { });
+        var builder = services.AddEnforcer(root, options).AddPolicyEnforcementPoint(_ => { });
         if (sources.Length > 0) builder.AddPolicyStore<InMemoryPolicyStore>();
         services.AddSingleton(new StoreFiles(sources.Select((s, i) => s.StartsWith('{')
             ? new PolicyFile("alfaconfig.json", s, PolicyFileType.AlfaConfiguration)
