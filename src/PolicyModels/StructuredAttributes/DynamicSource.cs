@@ -56,7 +56,7 @@ namespace Cydetra.Enforcer.PolicyModels.StructuredAttributes
 
         private static Dictionary<string, string> CreateFieldMap()
         {
-            var fields = new Dictionary<string, string>();
+            var fields = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             foreach (var property in typeof(TSource).GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0))
             {
                 var fieldName = property.GetCustomAttribute<StructuredAttributeFieldNameAttribute>()?.Name ?? property.Name;
