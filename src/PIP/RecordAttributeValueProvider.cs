@@ -300,8 +300,7 @@ namespace Cydetra.Enforcer.PIP
         }
 
         /// <summary>
-        /// Maps the runtime policy type to the generic T used for the conversion. Structured has no
-        /// case, so a record with structured properties makes GetAllAttributes throw here.
+        /// Maps the runtime policy type to the generic T used for the conversion.
         /// </summary>
         private Task<(object[] values, PolicyAttributeSensitivity sensitives)> GetAttributeDetails(PolicyAttribute attribute, IAttributeResolver attributeResolver, IEnforcerLogger evaluationLogger, CancellationToken ct)
         {
@@ -316,6 +315,7 @@ namespace Cydetra.Enforcer.PIP
                 case PolicyValueType.Integer: return GetAttributeDetails<long>(attribute, attributeResolver, evaluationLogger, ct);
                 case PolicyValueType.String: return GetAttributeDetails<string>(attribute, attributeResolver, evaluationLogger, ct);
                 case PolicyValueType.Money: return GetAttributeDetails<decimal>(attribute, attributeResolver, evaluationLogger, ct);
+                case PolicyValueType.Structured: return GetAttributeDetails<StructuredAttribute>(attribute, attributeResolver, evaluationLogger, ct);
                 default: throw new InvalidOperationException($"Unknown attribute type {attribute.Type}");
             }
         }

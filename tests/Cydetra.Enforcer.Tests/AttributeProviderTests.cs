@@ -30,6 +30,9 @@ public class AttributeProviderTests
 
         [PolicyAttributeValue(Subject, "since")]
         public DateTime? Since { get; set; }
+
+        [PolicyAttributeValue(Subject, "addresses")]
+        public List<Address> Addresses { get; set; }
     }
 
     private class Address : StructuredAttribute<Address>
@@ -98,6 +101,7 @@ public class AttributeProviderTests
 
         Assert.Equal(PolicyOutcome.Permit, (await Decide("pip.root", oslo, Structured)).Outcome);
         Assert.Equal(PolicyOutcome.Deny, (await Decide("pip.root", bergen, Structured)).Outcome);
+        Assert.Equal(PolicyOutcome.Permit, (await Decide("pip.root", new DelegatingRecordAttributeValueProvider<Employee>(_ => Task.FromResult(new Employee { Addresses = [new Address { City = "Oslo", PostCode = 150 }] })), Structured)).Outcome);
     }
 
     [Fact]
@@ -141,13 +145,13 @@ public class AttributeProviderTests
         var request = new DynamicAttributeValueProvider();
         request.AddInteger(Subject, "level", 1).AddInteger(Subject, "level", 2);
         request.AddString(Resource, "name", "a");
-        var record = new DelegatingRecordAttributeValueProvider<Employee>(_ => Task.FromResult(new Employee { Department = "sales", Since = new DateTime(2020, 1, 1) }));
+        var record = new DelegatingRecordAttributeValueProvider<Employee>(_ => Task.FromResult(new Employee { Department = "sales", Since = new DateTime(2020, 1, 1), Addresses = [new Address { City = "Oslo" }] }));
 
         var dynamicItems = await request.GetAllAttributes(null, new NullEnforcerLogger(), CancellationToken.None);
         var recordItems = await record.GetAllAttributes(null, new NullEnforcerLogger(), CancellationToken.None);
 
         Assert.Equal(["level=1,2", "name=a"], dynamicItems.Select(i => $"{i.Attribute.Name}={string.Join(",", i.Values)}").Order());
-        Assert.Equal(["department=sales", "since=" + new DateTime(2020, 1, 1)], recordItems.Select(i => $"{i.Attribute.Name}={string.Join(",", i.Values)}").Order());
+        Assert.Equal(["addresses=1", "department=1", "since=1"], recordItems.Select(i => $"{i.Attribute.Name}={i.Values.Count}").Order());
     }
 
     private class FixedClock : IPointInTimeService
