@@ -163,18 +163,11 @@ public class AttributeProviderTests
 
     private const string Environment = """
         namespace env {
-            attribute today { category = environmentCat id = "current-date" type = date }
-            attribute clock { category = environmentCat id = "current-time" type = time }
-            attribute moment { category = environmentCat id = "current-dateTime" type = dateTime }
-            attribute day { category = environmentCat id = "current-dayOfWeek" type = integer }
-            attribute dateUtc { category = environmentCat id = "current-date-utc" type = date }
-            attribute timeUtc { category = environmentCat id = "current-time-utc" type = time }
-            attribute dateTimeUtc { category = environmentCat id = "current-dateTime-utc" type = dateTime }
-            attribute dayUtc { category = environmentCat id = "current-dayOfWeek-utc" type = integer }
+            import enforcer
             policy root {
                 apply firstApplicable
-                rule { permit condition today == "2024-03-05":date and clock == "10:11:12":time and moment == "2024-03-05T10:11:12":dateTime and day == 2
-                    and dateUtc == "2024-03-04":date and timeUtc == "23:11:12":time and dateTimeUtc == "2024-03-04T23:11:12":dateTime and dayUtc == 1 }
+                rule { permit condition currentDate == "2024-03-05":date and currentTime == "10:11:12":time and currentDateTime == "2024-03-05T10:11:12":dateTime and currentDayOfWeek == 2
+                    and currentDateUTC == "2024-03-04":date and currentTimeUTC == "23:11:12":time and currentDateTimeUTC == "2024-03-04T23:11:12":dateTime and currentDayOfWeekUTC == 1 }
                 rule { deny }
             }
         }
@@ -195,7 +188,7 @@ public class AttributeProviderTests
     {
         var services = new ServiceCollection();
         services.AddEnforcer("env.root", o => o.OmitStandardPIPs = omit).AddPolicyStore<InMemoryPolicyStore>();
-        services.AddSingleton(new StoreFiles(new PolicyFile("env.alfa", Environment.Replace("rule { permit", "rule { permit condition moment > \"2000-01-01T00:00:00\":dateTime } rule { permit"), PolicyFileType.PolicyFile)));
+        services.AddSingleton(new StoreFiles(new PolicyFile("env.alfa", Environment.Replace("rule { permit", "rule { permit condition currentDateTime > \"2000-01-01T00:00:00\":dateTime } rule { permit"), PolicyFileType.PolicyFile)));
         services.AddTransient<IPolicyDecisionPoint, CompiledPolicyDecisionPoint>();
         using var container = services.BuildServiceProvider();
 

@@ -54,13 +54,11 @@ public class MaskingTests
 
     private const string Policy = """
         namespace mask {
-            category maskingCat = "urn:cydetra:names:enforcer:1.2:attribute-category:masking"
-            attribute maskCategory { category = maskingCat id = "enforcer.dataMasking.category" type = string }
+            import enforcer
             attribute role { category = subjectCat id = "role" type = string }
-            obligation mask = "enforcer.dataMasking"
             policy root {
                 apply firstApplicable
-                rule { permit condition role == "clerk" on permit { obligation mask { maskCategory = "pii" } } }
+                rule { permit condition role == "clerk" on permit { obligation dataMasking { dataMaskingCategory = "pii" } } }
                 rule { permit }
             }
         }
