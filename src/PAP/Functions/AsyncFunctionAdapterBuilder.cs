@@ -55,7 +55,9 @@ internal class AsyncFunctionAdapterBuilder
     /// </summary>
     private void AddStaticExecutionFunction(string staticInvocationMethod)
     {
-        var illGenerator = proxyTypeBuilder.DefineMethod(staticInvocationMethod, MethodAttributes.Public | MethodAttributes.Static, CallingConventions.Standard, futureType.MakeGenericType(returnType), functionArguments).GetILGenerator();
+        // An async target's Task<Task<T>> is unwrapped, so the entry returns the target's own Task<T>.
+        var isAsync = returnType.IsGenericType && returnType.GetGenericTypeDefinition() == futureType;
+        var illGenerator = proxyTypeBuilder.DefineMethod(staticInvocationMethod, MethodAttributes.Public | MethodAttributes.Static, CallingConventions.Standard, isAsync ? returnType : futureType.MakeGenericType(returnType), functionArguments).GetILGenerator();
         for (var i = 0; i < functionArguments.Length; i++)
         {
             // Static method, so argument 0 is the first task.
@@ -63,6 +65,10 @@ internal class AsyncFunctionAdapterBuilder
         }
         illGenerator.Emit(OpCodes.Newobj, ctor);
         illGenerator.Emit(OpCodes.Callvirt, baseType.GetMethod("Execute"));
+        if (isAsync)
+        {
+            illGenerator.Emit(OpCodes.Call, typeof(System.Threading.Tasks.TaskExtensions).GetMethods().Single(m => m.Name == "Unwrap" && m.IsGenericMethod).MakeGenericMethod(returnType.GenericTypeArguments[0]));
+        }
         illGenerator.Emit(OpCodes.Ret);
     }
 

@@ -79,7 +79,13 @@ internal class PolicyFunctionResolver : IPolicyFunctionResolver
         }
 
         var parameters = boundMethod.GetParameters();
-        if (!VerifyArgumentMatch(signature.ReturnType, boundMethod.ReturnType))
+        // An async implementation's Task<T> is checked as its T.
+        var returnType = boundMethod.ReturnType;
+        if (returnType.IsGenericType && returnType.GetGenericTypeDefinition() == typeof(System.Threading.Tasks.Task<>))
+        {
+            returnType = returnType.GenericTypeArguments[0];
+        }
+        if (!VerifyArgumentMatch(signature.ReturnType, returnType))
         {
             return false;
         }

@@ -1,0 +1,88 @@
+using Cydetra.Enforcer.PAP;
+using Cydetra.Enforcer.PAP.Functions;
+using Cydetra.Enforcer.PAP.Store;
+using Cydetra.Enforcer.PDP;
+using Cydetra.Enforcer.PolicyModels;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using static Cydetra.Enforcer.Tests.Harness;
+
+namespace Cydetra.Enforcer.Tests;
+
+public static class CustomFunctions
+{
+    [PolicyFunction("urn:test:is-staff")]
+    public static bool IsStaff(IReadOnlyCollection<string> roles) => roles.Contains("manager") || roles.Contains("clerk");
+
+    [PolicyFunction("urn:test:limit-for")]
+    public static async Task<long> LimitFor(IReadOnlyCollection<string> roles)
+    {
+        await Task.Yield();
+        return roles.Contains("manager") ? 1000 : 100;
+    }
+
+    [PolicyFunction("urn:test:twice")]
+    public static bool Once(IReadOnlyCollection<string> roles) => true;
+
+    [PolicyFunction("urn:test:twice")]
+    public static bool Twice(IReadOnlyCollection<string> roles) => true;
+}
+
+public class CustomFunctionTests
+{
+    private const string Policy = """
+        namespace acme {
+            attribute role { category = subjectCat id = "role" type = string }
+            attribute amount { category = subjectCat id = "amount" type = integer }
+            function isStaff = "urn:test:is-staff" { (bag[string] roles) -> boolean }
+            function limitFor = "urn:test:limit-for" { (bag[string] roles) -> integer }
+            policy root {
+                apply firstApplicable
+                rule { permit condition isStaff(role) and amount <= limitFor(role) }
+                rule { deny }
+            }
+        }
+        """;
+
+    private static ServiceProvider StartWithFunctions(string policy)
+    {
+        var services = new ServiceCollection();
+        services.AddEnforcer("acme.root", o => o.AddFunctionAssembly(typeof(CustomFunctions).Assembly))
+            .AddPolicyStore<InMemoryPolicyStore>().AddPolicyEnforcementPoint(_ => { });
+        services.AddSingleton(new StoreFiles(new PolicyFile("policy.alfa", policy, PolicyFileType.PolicyFile)));
+        services.AddTransient<IPolicyDecisionPoint, CompiledPolicyDecisionPoint>();
+        return services.BuildServiceProvider();
+    }
+
+    [Theory]
+    [InlineData("manager", 500L, PolicyOutcome.Permit)]
+    [InlineData("manager", 5000L, PolicyOutcome.Deny)]
+    [InlineData("clerk", 500L, PolicyOutcome.Deny)]
+    [InlineData("guest", 50L, PolicyOutcome.Deny)]
+    public async Task SyncAndAsyncFunctionsFromAnAddedAssemblyDecideTheOutcome(string role, long amount, PolicyOutcome outcome)
+    {
+        using var container = StartWithFunctions(Policy);
+        Assert.Equal(outcome, (await Decide(container, Request(("role", role), ("amount", amount)))).Outcome);
+    }
+
+    [Theory]
+    [InlineData("urn:test:none", "boolean", "A function registered with the name urn:test:none was not found")]
+    [InlineData("urn:test:is-staff", "string", "Function name urn:test:is-staff registered but no matching signature")]
+    [InlineData("urn:test:twice", "boolean", "Function with name urn:test:twice resolution is ambiguous")]
+    public async Task ADeclaredFunctionWithoutOneMatchingImplementationIsNotBindable(string id, string returns, string reason)
+    {
+        var policy = $$"""
+            namespace acme {
+                attribute role { category = subjectCat id = "role" type = string }
+                function f = "{{id}}" { (bag[string] roles) -> {{returns}} }
+                policy root { apply denyOverrides rule { permit condition f(role) == f(role) } }
+            }
+            """;
+        using var container = StartWithFunctions(policy);
+        var error = await Assert.ThrowsAsync<PolicyCompilationException>(() => container.GetRequiredService<IAuthorizationPolicyProvider>().GetPolicy("acme.root", CancellationToken.None));
+
+        var first = error.Errors.First();
+        Assert.Equal((4, 62), (first.Line, first.Column));
+        Assert.Contains($"f(bag[String]) is not bindable {reason}", first.Message);
+    }
+}
