@@ -15,10 +15,10 @@ public static class CustomFunctions
     public static bool IsStaff(IReadOnlyCollection<string> roles) => roles.Contains("manager") || roles.Contains("clerk");
 
     [PolicyFunction("urn:test:limit-for")]
-    public static async Task<long> LimitFor(IReadOnlyCollection<string> roles)
+    public static async Task<long> LimitFor(IReadOnlyCollection<string> roles, long basis)
     {
         await Task.Yield();
-        return roles.Contains("manager") ? 1000 : 100;
+        return roles.Contains("manager") ? 10 * basis : basis;
     }
 
     [PolicyFunction("urn:test:twice")]
@@ -35,10 +35,10 @@ public class CustomFunctionTests
             attribute role { category = subjectCat id = "role" type = string }
             attribute amount { category = subjectCat id = "amount" type = integer }
             function isStaff = "urn:test:is-staff" { (bag[string] roles) -> boolean }
-            function limitFor = "urn:test:limit-for" { (bag[string] roles) -> integer }
+            function limitFor = "urn:test:limit-for" { (bag[string] roles, integer basis) -> integer }
             policy root {
                 apply firstApplicable
-                rule { permit condition isStaff(role) and amount <= limitFor(role) }
+                rule { permit condition isStaff(role) and amount <= limitFor(role, 100) }
                 rule { deny }
             }
         }
