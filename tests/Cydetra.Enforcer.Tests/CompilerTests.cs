@@ -115,8 +115,7 @@ public class CompileErrorTests
     public async Task SyntaxErrorGetsTheFriendlyMessageAtItsPosition()
     {
         var error = await SingleError("policy root { apply denyOverrides rule { permit condition 1 == } }");
-        Assert.StartsWith("policy0.alfa:2:", error);
-        Assert.Contains("Syntax error in", error);
+        Assert.Equal("policy0.alfa:2:63 Syntax error in expression: Unexpected input '}'", error);
     }
 
     [Theory]
