@@ -90,11 +90,9 @@ namespace Cydetra.Enforcer.Alfa
         public static bool operator == (AttributeBag<T> lhsSource, AttributeBag<T> rhsSource) 
         {
             // An AllAttributeBag on the right is handed to its own == by swapping the operands, so
-            // its semantics apply instead of the any-element rule. The null check matters because
-            // lhsSource != null resolves to the bag-versus-bag != operator, which returns false
-            // for a null lhs. With a null lhs the swap is skipped, and the BagCompare call that
-            // follows throws.
-            if (rhsSource is AllAttributeBag<T> && lhsSource != null)
+            // its semantics apply instead of the any-element rule. The null check is a pattern, so
+            // it does not resolve to the bag-versus-bag != operator.
+            if (rhsSource is AllAttributeBag<T> && lhsSource is not null)
             {
                 // The operands are swapped, so the AllAttributeBag is now on the left. This
                 // resolves to a static == with a bag on each side. If AllAttributeBag declares no
@@ -115,10 +113,8 @@ namespace Cydetra.Enforcer.Alfa
         /// <returns>True if the lhs attribute bag contains at least one element which differs from an element of the rhs attribute bag otherwise false.</returns>
         public static bool operator != (AttributeBag<T> lhsSource, AttributeBag<T> rhsSource)
         {
-            // The redirect mirrors ==. The lhsSource != null test calls this same operator with a
-            // null rhs, so that test is false whenever rhsSource is an AllAttributeBag and
-            // lhsSource is not.
-            if (rhsSource is AllAttributeBag<T> && lhsSource != null)
+            // The redirect mirrors ==.
+            if (rhsSource is AllAttributeBag<T> && lhsSource is not null)
             {
                 return rhsSource != lhsSource;
             }

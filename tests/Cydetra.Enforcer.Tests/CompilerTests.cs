@@ -93,6 +93,25 @@ public class CompilerTests
         Assert.Equal([20L], log.Arguments.Single(a => a.Name == "amount").GetValue<long>());
         Assert.Equal(["denied"], Assert.Single(result.Advice).Arguments.Single().GetValue<string>());
     }
+    [Theory]
+    [InlineData("roles == \"admin\"", PolicyOutcome.Permit)]
+    [InlineData("all(roles) == \"admin\"", PolicyOutcome.NotApplicable)]
+    [InlineData("others == all(roles)", PolicyOutcome.NotApplicable)]
+    [InlineData("roles == all(others)", PolicyOutcome.Permit)]
+    public async Task BagsCompareOnAnyValueAndAllOnEveryValue(string condition, PolicyOutcome expected)
+    {
+        var policy = $$"""
+            namespace b {
+                attribute roles { category = subjectCat id = "roles" type = string }
+                attribute others { category = subjectCat id = "others" type = string }
+                policy root { apply firstApplicable rule { permit condition {{condition}} } }
+            }
+            """;
+        var request = Request(("roles", "admin"), ("others", "admin"));
+        request.AddString(Subject, "roles", "user");
+
+        Assert.Equal(expected, (await Decide("b.root", request, policy)).Outcome);
+    }
 }
 
 public class CompileErrorTests
