@@ -94,9 +94,9 @@ internal class AttributeValueCoercer : IAttributeValueCoercer
             return false;
         }
 
-        // The offset is discarded: DateTime takes the clock time as written in the text, so
-        // "10:00+02:00" and "10:00Z" both give 10:00.
-        converted = dto.DateTime;
+        // The offset is applied: the instant is given in local time, as dateTime literals are, so
+        // "12:00+02:00" and "10:00Z" are the same instant.
+        converted = dto.LocalDateTime;
         return true;
     }
 

@@ -54,6 +54,7 @@ namespace Cydetra.Enforcer.PIP
         {
             { typeof(int), ConvertToArrayOfLong<int> },
             { typeof(uint), ConvertToArrayOfLong<uint> },
+            { typeof(ulong), ConvertToArrayOfLong<ulong> },
             { typeof(short), ConvertToArrayOfLong<short> },
             { typeof(ushort), ConvertToArrayOfLong<ushort> },
             { typeof(byte), ConvertToArrayOfLong<byte> },

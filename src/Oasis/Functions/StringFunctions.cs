@@ -254,7 +254,7 @@ namespace Cydetra.Enforcer.Oasis.Functions
         }
 
         [PolicyFunction("urn:oasis:names:tc:xacml:3.0:function:string-substring")]
-        public static string Substring(string source, long start, long length)
+        public static string Substring(string source, long start, long end)
         {
             // Start must index an existing character, so an empty source always throws.
             if (start < 0 || start >= source.Length)
@@ -262,14 +262,14 @@ namespace Cydetra.Enforcer.Oasis.Functions
                 throw new PolicyProcessingErrorException($"{nameof(start)} value {start} is not valid for string {source}");
             }
 
-            // A length of -1 means "to the end"; for example "abcdef" from 2 with -1 gives "cdef",
-            // with 3 gives "cde".
-            if (length < -1 || start + length > source.Length)
+            // The end index is exclusive and -1 means "to the end"; for example "abcdef" from 2
+            // with -1 gives "cdef", with 4 gives "cd".
+            if (end < -1 || end > source.Length)
             {
-                throw new PolicyProcessingErrorException($"{nameof(length)} value {length} is out of bounds for string {source} from {nameof(start)} {start}");
+                throw new PolicyProcessingErrorException($"{nameof(end)} value {end} is out of bounds for string {source} from {nameof(start)} {start}");
             }
 
-            return length == -1 ? source.Substring((int)start) : source.Substring((int)start, (int)length);
+            return end == -1 ? source.Substring((int)start) : source.Substring((int)start, (int)(end - start));
         }
 
         [PolicyFunction("urn:cydetra:function:to-string")]
