@@ -243,9 +243,8 @@ namespace Cydetra.Enforcer.PIP
 
         private T[] GetConvertedArray<T>(object value)
         {
-            // The converter is chosen from the runtime type of the value, not the declared type. A
-            // collection whose runtime type is not an array has no entry and throws
-            // KeyNotFoundException.
+            // The converter is chosen from the element type of the value's runtime type, not the
+            // declared type.
             return (T[])supportedIntegralTypesArrayConversionMap[GetRawUnderlyingType(value.GetType())](value);
         }
 
@@ -268,13 +267,14 @@ namespace Cydetra.Enforcer.PIP
         }
 
         /// <summary>
-        /// Only one level is removed. A nullable element type inside an array, such as int?[],
-        /// returns int? and is not in the conversion map.
+        /// Only one level is removed: the element type of an array or generic collection, or the
+        /// underlying type of a nullable. A nullable element type, such as int?[], returns int?
+        /// and is not in the conversion map.
         /// </summary>
         private Type GetRawUnderlyingType(Type type)
         {
-            if (type.IsArray)
-                return type.GetElementType();
+            if (type.IsArray || type.IsEnumerableGenericType())
+                return type.GetUnderlyingType();
 
             var nullableType = Nullable.GetUnderlyingType(type);
             if (nullableType != null)

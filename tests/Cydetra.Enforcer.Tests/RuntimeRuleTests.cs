@@ -7,10 +7,10 @@ namespace Cydetra.Enforcer.Tests;
 
 public class RuntimeRuleTests
 {
-    private static string Policy(string type, string condition) => $$"""
+    private static string Policy(string type, string condition, string id = "value") => $$"""
         namespace rt {
             import enforcer
-            attribute value { category = subjectCat id = "value" type = {{type}} }
+            attribute value { category = subjectCat id = "{{id}}" type = {{type}} }
             policy root {
                 apply firstApplicable
                 rule { permit condition {{condition}} }
@@ -20,8 +20,11 @@ public class RuntimeRuleTests
 
     private class Account
     {
-        [PolicyAttributeValue(Subject, "value")]
+        [PolicyAttributeValue(Subject, "balance")]
         public ulong Balance { get; set; } = 5;
+
+        [PolicyAttributeValue(Subject, "scores")]
+        public List<int> Scores { get; set; } = [1, 2];
     }
 
     [Theory]
@@ -40,11 +43,13 @@ public class RuntimeRuleTests
         Assert.Equal(PolicyOutcome.Permit, (await Decide("rt.root", request, Policy("dateTime", "value == \"2020-01-01T10:00:00Z\":dateTime"))).Outcome);
     }
 
-    [Fact]
-    public async Task RecordProviderReadsAnUnsignedLongPropertyAsInteger()
+    [Theory]
+    [InlineData("balance", "integerOneAndOnly(value) == 5")]
+    [InlineData("scores", "integerBagSize(value) == 2 and integerIsIn(2, value)")]
+    public async Task RecordProviderWidensIntegralPropertiesToInteger(string id, string condition)
     {
         using var container = Start("rt.root", b => b.AddPolicyAttributeProvider(new DelegatingRecordAttributeValueProvider<Account>(_ => Task.FromResult(new Account()))),
-            Policy("integer", "integerOneAndOnly(value) == 5"));
+            Policy("integer", condition, id));
 
         Assert.Equal(PolicyOutcome.Permit, (await Decide(container, new DynamicAttributeValueProvider())).Outcome);
     }
