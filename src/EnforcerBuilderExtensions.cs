@@ -169,8 +169,8 @@ namespace Cydetra.Enforcer
         public static EnforcerBuilder AddPolicyStore<T>(this EnforcerBuilder builder)
             where T : class, IPolicyStore
         {
-            // Always scoped.
-            builder.Services.AddScoped<IPolicyStore, T>();
+            // Singleton, as the policy provider that reads it and listens for its reloads is.
+            builder.Services.AddSingleton<IPolicyStore, T>();
             return builder;
         }
 
@@ -240,7 +240,6 @@ namespace Cydetra.Enforcer
             IFileSystem store = new PAP.Store.FileSystem.FileSystem(storeRootDirectory, options);
 
             builder.Services.AddSingleton(store);
-            // Singleton, unlike AddPolicyStore, which registers its store as scoped.
             builder.Services.AddSingleton<IPolicyStore, FileSystemPolicyStore>();
             return builder;
         }

@@ -1,5 +1,8 @@
+using Cydetra.Enforcer.PAP;
+using Cydetra.Enforcer.PAP.Store;
 using Cydetra.Enforcer.PIP;
 using Cydetra.Enforcer.PolicyModels;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using static Cydetra.Enforcer.Tests.Harness;
 
@@ -52,5 +55,17 @@ public class RuntimeRuleTests
             Policy("integer", condition, id));
 
         Assert.Equal(PolicyOutcome.Permit, (await Decide(container, new DynamicAttributeValueProvider())).Outcome);
+    }
+
+    [Fact]
+    public async Task StoreAddedWithAddPolicyStoreServesTheSingletonPolicyProviderInAScopeValidatingHost()
+    {
+        var services = new ServiceCollection();
+        services.AddEnforcer("rt.root").AddPolicyStore<InMemoryPolicyStore>();
+        services.AddSingleton(new StoreFiles(new PolicyFile("policy.alfa", Policy("string", "true"), PolicyFileType.PolicyFile)));
+        using var container = services.BuildServiceProvider(new ServiceProviderOptions { ValidateScopes = true });
+        using var scope = container.CreateScope();
+
+        Assert.Equal("rt.root", (await scope.ServiceProvider.GetRequiredService<IAuthorizationPolicyProvider>().GetPolicy("rt.root", CancellationToken.None)).Name);
     }
 }
