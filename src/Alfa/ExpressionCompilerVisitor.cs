@@ -816,6 +816,13 @@ namespace Cydetra.Enforcer.Alfa
                 if (contextOp.Type == AlfaParser.OP_NEQ) return Expression.Not(CompileSynchronousStringIgnoreCaseExpression(lhs, rhs));
             }
 
+            // string has no ordering operators, so two strings are ordered by CompareTo, as the
+            // asynchronous operators do.
+            if (BothOperandsAreStrings(lhs, rhs) && contextOp.Type is AlfaParser.OP_LT or AlfaParser.OP_LTE or AlfaParser.OP_GT or AlfaParser.OP_GTE)
+            {
+                return binaryOperatorMap[contextOp.Type](Expression.Call(lhs, typeof(string).GetMethod(nameof(string.CompareTo), [typeof(string)])!, rhs), Expression.Constant(0));
+            }
+
             return binaryOperatorMap[contextOp.Type](lhs, rhs);
         }
 
