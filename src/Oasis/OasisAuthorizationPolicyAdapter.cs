@@ -43,10 +43,11 @@ class OasisAuthorizationPolicyAdapter : AuthorizationPolicy
     private readonly IOasisAuthorizationPolicy toAdapt;
 
     /// <summary>
-    /// Takes the adapted policy's name, by which the provider finds the policy.
+    /// Takes the adapted policy's name, by which the provider finds the policy. A policy that failed
+    /// to build has no name; its compile errors are reported, so it gets a placeholder.
     /// </summary>
     public OasisAuthorizationPolicyAdapter(IOasisAuthorizationPolicy toAdapt)
-        : base(toAdapt.Name)
+        : base(toAdapt.Name ?? "(not compiled)")
     {
         this.toAdapt = toAdapt;
     }
