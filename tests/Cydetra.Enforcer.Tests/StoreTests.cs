@@ -38,4 +38,19 @@ public class StoreTests
 
         Assert.Equal(PolicyOutcome.Permit, (await Decide(container, null)).Outcome);
     }
+
+    [Fact]
+    public async Task TheExamplesPoliciesDecideItsRequest()
+    {
+        var policies = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "examples", "Cydetra.Enforcer.Example", "policies");
+        using var container = Start("example.payments.root", b => b.AddFileSystemPolicyStore(policies));
+        var request = new Cydetra.Enforcer.PIP.DynamicAttributeValueProvider();
+        request.AddString(Subject, "urn:example:subject:role", "manager").AddInteger("urn:oasis:names:tc:xacml:3.0:attribute-category:resource", "urn:example:resource:amount", 500);
+
+        var result = await Decide(container, request);
+
+        Assert.Equal(PolicyOutcome.Permit, result.Outcome);
+        Assert.Equal("urn:example:obligation:audit-payment", Assert.Single(result.Obligations).Name);
+        Assert.Equal("urn:example:advice:review-payment", Assert.Single(result.Advice).Name);
+    }
 }
