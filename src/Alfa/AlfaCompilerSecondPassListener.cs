@@ -287,9 +287,15 @@ namespace Cydetra.Enforcer.Alfa
 
             if (policy is OasisUndefinedAuthorizationPolicy undefined)
             {
-                // Unlike ExitPolicy, a builder exception here is not turned into a compiler error.
-                // It propagates out of the walk.
-                undefined.CompiledPolicy = context2.Builder.ToAuthorizationPolicy();
+                // As in ExitPolicy, a builder exception is turned into a compiler error.
+                try
+                {
+                    undefined.CompiledPolicy = context2.Builder.ToAuthorizationPolicy();
+                }
+                catch (OasisPolicyBuilderException ex)
+                {
+                    this.compilerServices.AddError(this.sourceFileName, context, ex.Message);
+                }
             }
 
             outputPolicies.Add(new OasisAuthorizationPolicyAdapter(policy));
