@@ -144,7 +144,7 @@ public class CompileErrorTests
     [InlineData("condition c1 = c2\ncondition c2 = c1\npolicy root { apply denyOverrides rule { permit condition c1 } }", "policy0.alfa:2:10 Cyclic reference detected from p.c1")]
     [InlineData("policy root { rule { permit } }", "policy0.alfa:2:0 Policy declared without a rule combinator")]
     [InlineData("policyset root { policy p { apply firstApplicable rule { permit } } }", "policy0.alfa:2:0 Policyset declared without a rule combinator")]
-    public async Task UnknownDuplicateMismatchedAndCyclicReferencesAreReportedWithTheirPosition(string body, string firstError)
+    public async Task CompileErrorsAreReportedWithTheirPosition(string body, string firstError)
     {
         var errors = await CompileErrors.Of("p.root", "namespace p {\n" + body + "\n}");
         Assert.StartsWith(firstError, errors[0]);
