@@ -93,11 +93,6 @@ namespace Cydetra.Enforcer
             // If the type is a Nullable, this method would return the underlying type
             // A bare scalar such as int is its own underlying type
             Type t = type.GetUnderlyingType() ?? type;
-            if (t == null)
-            {
-                return false;
-            }
-
             return supportedAttributeTypes.TryGetValue(t, out valueType);
         }
     }
