@@ -264,7 +264,7 @@ namespace Cydetra.Enforcer.Oasis.Functions
 
             // The end index is exclusive and -1 means "to the end"; for example "abcdef" from 2
             // with -1 gives "cdef", with 4 gives "cd".
-            if (end < -1 || end > source.Length)
+            if (end < -1 || end > source.Length || (end != -1 && end < start))
             {
                 throw new PolicyProcessingErrorException($"{nameof(end)} value {end} is out of bounds for string {source} from {nameof(start)} {start}");
             }
