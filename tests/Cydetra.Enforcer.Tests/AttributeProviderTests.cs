@@ -1,4 +1,3 @@
-using Cydetra.Enforcer.PAP.Store;
 using Cydetra.Enforcer.PDP;
 using Cydetra.Enforcer.PIP;
 using Cydetra.Enforcer.PolicyModels;
@@ -186,11 +185,7 @@ public class AttributeProviderTests
     [InlineData(true, PolicyOutcome.Deny)]
     public async Task OmitStandardPIPsLeavesTheEnvironmentAttributesUnserved(bool omit, PolicyOutcome outcome)
     {
-        var services = new ServiceCollection();
-        services.AddEnforcer("env.root", o => o.OmitStandardPIPs = omit).AddPolicyStore<InMemoryPolicyStore>();
-        services.AddSingleton(new StoreFiles(new PolicyFile("env.alfa", Environment.Replace("rule { permit", "rule { permit condition currentDateTime > \"2000-01-01T00:00:00\":dateTime } rule { permit"), PolicyFileType.PolicyFile)));
-        services.AddTransient<IPolicyDecisionPoint, CompiledPolicyDecisionPoint>();
-        using var container = services.BuildServiceProvider();
+        using var container = Start("env.root", o => o.OmitStandardPIPs = omit, null, Environment.Replace("rule { permit", "rule { permit condition currentDateTime > \"2000-01-01T00:00:00\":dateTime } rule { permit"));
 
         Assert.Equal(outcome, (await Decide(container, Request())).Outcome);
     }
