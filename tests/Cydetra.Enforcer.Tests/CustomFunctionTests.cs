@@ -1,7 +1,5 @@
 using Cydetra.Enforcer.PAP;
 using Cydetra.Enforcer.PAP.Functions;
-using Cydetra.Enforcer.PAP.Store;
-using Cydetra.Enforcer.PDP;
 using Cydetra.Enforcer.PolicyModels;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -45,14 +43,7 @@ public class CustomFunctionTests
         """;
 
     private static ServiceProvider StartWithFunctions(string policy)
-    {
-        var services = new ServiceCollection();
-        services.AddEnforcer("acme.root", o => o.AddFunctionAssembly(typeof(CustomFunctions).Assembly))
-            .AddPolicyStore<InMemoryPolicyStore>().AddPolicyEnforcementPoint(_ => { });
-        services.AddSingleton(new StoreFiles(new PolicyFile("policy.alfa", policy, PolicyFileType.PolicyFile)));
-        services.AddTransient<IPolicyDecisionPoint, CompiledPolicyDecisionPoint>();
-        return services.BuildServiceProvider();
-    }
+        => Start("acme.root", o => o.AddFunctionAssembly(typeof(CustomFunctions).Assembly), null, policy);
 
     [Theory]
     [InlineData("manager", 500L, PolicyOutcome.Permit)]
