@@ -10,7 +10,7 @@ public class StoreTests
     private static string Policy(string effect) => $"namespace fs {{ policy root {{ apply denyOverrides rule {{ {effect} }} }} }}";
 
     [Fact]
-    public async Task FileSystemStoreReadsEveryPolicyFileAndRecompilesAfterAChange()
+    public async Task FileSystemStoreReadsEveryPolicyFileAndRecompilesAfterAChangeOrAMoveOverIt()
     {
         var root = Directory.CreateTempSubdirectory().FullName;
         Directory.CreateDirectory(Path.Combine(root, "nested"));
@@ -22,18 +22,39 @@ public class StoreTests
         Assert.Equal(PolicyOutcome.Permit, (await Decide(container, null)).Outcome);
 
         File.WriteAllText(Path.Combine(root, "nested", "root.policy"), Policy("deny"));
-        var outcome = PolicyOutcome.Permit;
-        for (var wait = 0; wait < 50 && outcome == PolicyOutcome.Permit; wait++)
+        Assert.Equal(PolicyOutcome.Deny, await DecideOnceChanged(container, PolicyOutcome.Permit));
+
+        File.WriteAllText(Path.Combine(root, "nested", "root.policy.new"), Policy("permit"));
+        File.Move(Path.Combine(root, "nested", "root.policy.new"), Path.Combine(root, "nested", "root.policy"), true);
+        Assert.Equal(PolicyOutcome.Permit, await DecideOnceChanged(container, PolicyOutcome.Deny));
+    }
+
+    private static async Task<PolicyOutcome> DecideOnceChanged(IServiceProvider container, PolicyOutcome before)
+    {
+        var outcome = before;
+        for (var wait = 0; wait < 50 && outcome == before; wait++)
         {
             await Task.Delay(100);
             outcome = (await Decide(container, null)).Outcome;
         }
-        Assert.Equal(PolicyOutcome.Deny, outcome);
+        return outcome;
     }
 
     [Fact]
-    public async Task EmbeddedStoreReadsTheResourcesUnderItsRoot()
+    public async Task FileSystemStoreRootWithATrailingSeparatorKeepsItsConfiguration()
     {
+        var root = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(Path.Combine(root, "alfaconfig.json"), "{ \"stringEqualityIgnoreCase\": true }");
+        File.WriteAllText(Path.Combine(root, "root.alfa"), "namespace fs { import enforcer attribute role { category = subjectCat id = \"role\" type = string } policy root { apply denyOverrides rule { permit condition role == \"admin\" } } }");
+        using var container = Start("fs.root", b => b.AddFileSystemPolicyStore(root + Path.DirectorySeparatorChar));
+
+        Assert.Equal(PolicyOutcome.Permit, (await Decide(container, Request(("role", "ADMIN")))).Outcome);
+    }
+
+    [Fact]
+    public async Task EmbeddedStoreReadsTheResourcesUnderItsRootFolderOnly()
+    {
+        // The sibling folder PoliciesOld holds a policy that does not compile.
         using var container = Start("embedded.root", b => b.AddEmbeddedPolicyStore(typeof(StoreTests).Assembly, "Cydetra.Enforcer.Tests.Policies"));
 
         Assert.Equal(PolicyOutcome.Permit, (await Decide(container, null)).Outcome);

@@ -30,7 +30,7 @@ internal class FileSystem : IFileSystem, IDisposable
         // Keeps only the text after the last dot, so "alfa", ".alfa" and "x.alfa" all become
         // ".alfa".
         policyFileExtension = NormaliseFileExtension(opts);
-        rootDirectory = new DirectoryInfo(root);
+        rootDirectory = new DirectoryInfo(Path.TrimEndingDirectorySeparator(root));
         // Watches every file recursively and filters in the handler, because a single watcher
         // filter cannot match both the policy extension and the config name.
         changeWatcher = ConfigureFileSystemWatcher(root, EverythingFileFilter);
@@ -51,6 +51,7 @@ internal class FileSystem : IFileSystem, IDisposable
         watcher.Created += FireChangedEvent;
         watcher.Changed += FireChangedEvent;
         watcher.Deleted += FireChangedEvent;
+        watcher.Renamed += FireChangedEvent;
         watcher.EnableRaisingEvents = true;
 
         return watcher;
@@ -62,7 +63,7 @@ internal class FileSystem : IFileSystem, IDisposable
         if (Directory.Exists(e.FullPath))
             return;
 
-        // Renames are not subscribed, so renaming a file raises no reload.
+        // A rename counts by its new name, so a file moved over a policy file reloads.
         if(IsAlfaOrConfigFile(new FileInfo(e.FullPath)))
             FileSystemChanged(this, EventArgs.Empty);
     }    
@@ -127,6 +128,7 @@ internal class FileSystem : IFileSystem, IDisposable
         changeWatcher.Created -= FireChangedEvent;
         changeWatcher.Changed -= FireChangedEvent;
         changeWatcher.Deleted -= FireChangedEvent;
+        changeWatcher.Renamed -= FireChangedEvent;
         changeWatcher.Dispose();
     }
 }

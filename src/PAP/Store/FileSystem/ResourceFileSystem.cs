@@ -57,8 +57,8 @@ internal class ResourceFileSystem : IFileSystem
         var resourceNames = resourceAssembly.GetManifestResourceNames();
         foreach (var resourceName in resourceNames)
         {
-            // Prefix match only: a root of "A.B" also accepts resources under "A.BC".
-            if (resourceName.StartsWith(resourceRoot) && IsAlfaOrConfigFile(resourceName))
+            // Only resources under the root folder: a root of "A.B" accepts "A.B.*", not "A.BC.*".
+            if (resourceName.StartsWith(resourceRoot + ".") && IsAlfaOrConfigFile(resourceName))
             {
                 using var stream = resourceAssembly.GetManifestResourceStream(resourceName);
                 using var streamReader = new StreamReader(stream);
