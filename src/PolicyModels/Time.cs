@@ -4,23 +4,23 @@ using System.Globalization;
 namespace Cydetra.Enforcer.PolicyModels
 {
     /// <summary>
-    /// Time of day stored as a local DateTime on the date it was created, so values from different
-    /// days compare unequal.
+    /// Time of day stored as a local DateTime on one reference date, so values made on different
+    /// days compare by time of day alone.
     /// </summary>
     public struct Time : IComparable<Time>
     {
+        private static readonly DateTime ReferenceDate = new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Local);
+
         private readonly DateTime dt;
 
         public Time(int hour, int minutes, int seconds)
         {
-            // Takes today's date, so the same time built on two days compares as different.
-            var now = DateTime.Now;
-            dt = new DateTime(now.Year, now.Month, now.Day, hour, minutes, seconds, DateTimeKind.Local);
+            dt = new DateTime(ReferenceDate.Year, ReferenceDate.Month, ReferenceDate.Day, hour, minutes, seconds, DateTimeKind.Local);
         }
 
         private Time(DateTime dt)
         {
-            this.dt = dt;
+            this.dt = ReferenceDate + dt.TimeOfDay;
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace Cydetra.Enforcer.PolicyModels
 
         public static Time operator +(Time lhs, TimeSpan rhs)
         {
-            // Can roll onto the next or previous day, which still counts in comparisons.
+            // Rolls over midnight: only the time of day is kept.
             return new Time(lhs.dt + rhs);
         }
 
@@ -128,7 +128,7 @@ namespace Cydetra.Enforcer.PolicyModels
 
         public static TimeSpan operator -(Time lhs, Time rhs)
         {
-            // Includes any date difference, not just time of day.
+            // Both sit on the reference date, so this is the difference of the times of day.
             return lhs.dt - rhs.dt;
         }
 

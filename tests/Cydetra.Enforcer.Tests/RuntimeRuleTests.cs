@@ -46,6 +46,12 @@ public class RuntimeRuleTests
         Assert.Equal(PolicyOutcome.Permit, (await Decide("rt.root", request, Policy("dateTime", "value == \"2020-01-01T10:00:00Z\":dateTime"))).Outcome);
     }
 
+    [Fact]
+    public async Task TimesCompareByTimeOfDayWhateverDayTheyFallOn()
+    {
+        Assert.Equal(PolicyOutcome.Permit, (await Decide("rt.root", Request(), Policy("time", "\"23:00:00\":time + hoursDurationFromInteger(2) < \"02:00:00\":time"))).Outcome);
+    }
+
     [Theory]
     [InlineData("balance", "integerOneAndOnly(value) == 5")]
     [InlineData("scores", "integerBagSize(value) == 2 and integerIsIn(2, value)")]
