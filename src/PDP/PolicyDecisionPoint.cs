@@ -257,8 +257,8 @@ public abstract class PolicyDecisionPoint : IPolicyDecisionPoint
             ct.ThrowIfCancellationRequested();
             var result = await GetResultFromAttributeProvider<T>(attribute, attributeResolver, logger, ct)
                 .ConfigureAwait(false);
-            // Values from later elements come first, then this element's; the result keeps this
-            // element's sensitivity, not the other's.
+            // Values from later elements come first, then this element's; the result carries the
+            // most sensitive level of the elements that gave values.
             if (next != null)
             {
                 var fromNext = await this.next.GetValue<T>(attribute, attributeResolver, logger, ct).ConfigureAwait(false);
@@ -272,7 +272,7 @@ public abstract class PolicyDecisionPoint : IPolicyDecisionPoint
 
                     // Materialised so the lazy Concat is not re-enumerated by logging and by every
                     // consumer.
-                    result = new AttributeValueResult<T>(values.ToArray(), result.Sensitivity); 
+                    result = new AttributeValueResult<T>(values.ToArray(), result.HasValues && result.Sensitivity < fromNext.Sensitivity ? result.Sensitivity : fromNext.Sensitivity); 
                 }
             }
             LogAttributeResolutionDiagnostic(attribute, result, logger);

@@ -259,9 +259,8 @@ internal class OutcomeActionAttributePropertyMapper<TParameter> where TParameter
         var combinedResult = new List<T>();
         foreach (var attributeValue in attributeValues)
         {
-            // A match with no values makes the extractor return null. That null is cast here, and
-            // AddRange would then throw.
-            var value = (IEnumerable<T>)valueExtractor(attributeValue);
+            // A match with no values makes the extractor return null, which adds nothing.
+            var value = (IEnumerable<T>)valueExtractor(attributeValue) ?? [];
             combinedResult.AddRange(value);
         }
 

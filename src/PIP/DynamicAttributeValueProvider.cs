@@ -67,7 +67,7 @@ public class DynamicAttributeValueProvider : AttributeValueProvider,
         public abstract IReadOnlyCollection<object> ValuesAsObject { get; }
         public abstract PolicyAttributeSensitivity Sensitivity { get; }
 
-        public abstract void AddValues(IReadOnlyCollection<object> newValues);
+        public abstract void AddValues(IReadOnlyCollection<object> newValues, PolicyAttributeSensitivity sensitivity);
             
         public PolicyValueType Type { get; }
         public Type RuntimeType { get; }
@@ -107,14 +107,14 @@ public class DynamicAttributeValueProvider : AttributeValueProvider,
 
         public override PolicyAttributeSensitivity Sensitivity => Values.Sensitivity;
 
-        public override void AddValues(IReadOnlyCollection<object> newValues)
+        public override void AddValues(IReadOnlyCollection<object> newValues, PolicyAttributeSensitivity sensitivity)
         {
-            // Rebuilds the value list with the merged values appended and keeps the existing
-            // sensitivity; the incoming store's sensitivity is discarded. Cast<T> throws
+            // Rebuilds the value list with the merged values appended and keeps the more sensitive
+            // of the existing and the incoming store's sensitivity. Cast<T> throws
             // InvalidCastException when the incoming values are of another type, and MergeInternal
             // turns that into InvalidOperationException. A merge that stops partway leaves the
             // entries already merged in place.
-            Values = new AttributeValueResult<T>([.. Values.Values, .. newValues.Cast<T>()], true, Values.Sensitivity);
+            Values = new AttributeValueResult<T>([.. Values.Values, .. newValues.Cast<T>()], true, sensitivity < Values.Sensitivity ? sensitivity : Values.Sensitivity);
         }
     }
 
@@ -400,10 +400,9 @@ public class DynamicAttributeValueProvider : AttributeValueProvider,
             var newValues = new List<T>(details.Values.Values);
             newValues.AddRange(values);
             // Replaces the entry instead of editing it, so callers holding an earlier
-            // AttributeValueResult keep the old values. The new sensitivity overrides the stored
-            // one for every value, old and new. For example, adding PII values and then one value
-            // with another sensitivity marks all of them with the second.
-            this.attributeValues[key] = new PolicyAttributeDetails<T>(attribute, new AttributeValueResult<T>(newValues.ToArray(), true, sensitivity));
+            // AttributeValueResult keep the old values. All values carry the more sensitive of the
+            // stored and the new sensitivity.
+            this.attributeValues[key] = new PolicyAttributeDetails<T>(attribute, new AttributeValueResult<T>(newValues.ToArray(), true, sensitivity < details.Values.Sensitivity ? sensitivity : details.Values.Sensitivity));
         }
         else
         {
@@ -455,7 +454,7 @@ public class DynamicAttributeValueProvider : AttributeValueProvider,
             {
                 if (this.attributeValues.TryGetValue(kvp.Key, out var myValues))
                 {
-                    myValues.AddValues(kvp.Value.ValuesAsObject);
+                    myValues.AddValues(kvp.Value.ValuesAsObject, kvp.Value.Sensitivity);
                 }
                 else
                 {

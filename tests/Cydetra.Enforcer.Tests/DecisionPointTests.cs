@@ -106,4 +106,25 @@ public class DecisionPointTests
         Assert.Equal(piiLogged, diagnostics.Any(m => m.Contains("admin")));
         Assert.Contains(diagnostics, m => m.Contains("level") && m.EndsWith(" 3"));
     }
+
+    [Theory]
+    [InlineData("provider")]
+    [InlineData("add")]
+    [InlineData("merge")]
+    public async Task DiagnosticLogHidesValuesMergedWithMoreSensitiveOnes(string source)
+    {
+        var secret = new DynamicAttributeValueProvider();
+        secret.AddString(Subject, "role", PolicyAttributeSensitivity.PII, "hr-secret");
+        var request = source == "add" ? secret : new DynamicAttributeValueProvider();
+        request.AddString(Subject, "role", PolicyAttributeSensitivity.NonSensitive, "sales");
+        if (source == "merge") request.Merge(secret);
+        var log = new TestingLogger();
+        using var container = Harness.Start("pdp.root", o => o.DiagnosticAttributeSensitivityLoggingLevel = PolicyAttributeSensitivity.NonSensitive,
+            b => b.AddPolicyAttributeProvider(source == "provider" ? secret : new DynamicAttributeValueProvider()).AddLoggerFactory(log), Policy);
+        using var scope = container.CreateScope();
+
+        await scope.ServiceProvider.GetRequiredService<IPolicyEnforcementPoint>().Evaluate(request);
+
+        Assert.DoesNotContain(log.LogMessages, m => m.Contains("sales"));
+    }
 }

@@ -23,6 +23,14 @@ public class MaskingServiceTests
         public List<Address> Addresses { get; set; }
     }
 
+    public class PersonBase
+    {
+        public string Name { get; set; }
+    }
+
+    [DefaultValueMaskingCategory("pii")]
+    public class Patient : PersonBase;
+
     [Fact]
     public void MasksOnlyTheRequestedCategoriesThroughNestedObjectsAndCollections()
     {
@@ -33,5 +41,15 @@ public class MaskingServiceTests
         Assert.Null(customer.Name);
         Assert.Equal(10, customer.Balance);
         Assert.Equal("***", customer.Addresses[0].Street);
+    }
+
+    [Fact]
+    public void TheClassCategoryCoversPropertiesInheritedFromABaseClass()
+    {
+        var patient = new Patient { Name = "Ann" };
+
+        new MaskingService().MaskObject(patient, ["pii"], new NullEnforcerLogger());
+
+        Assert.Null(patient.Name);
     }
 }

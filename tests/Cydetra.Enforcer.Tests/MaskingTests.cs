@@ -56,9 +56,11 @@ public class MaskingTests
         namespace mask {
             import enforcer
             attribute role { category = subjectCat id = "role" type = string }
+            attribute extra { category = subjectCat id = "extra" type = string }
             policy root {
                 apply firstApplicable
                 rule { permit condition role == "clerk" on permit { obligation dataMasking { dataMaskingCategory = "pii" } } }
+                rule { permit condition role == "nurse" on permit { obligation dataMasking { dataMaskingCategory = "pii" dataMaskingCategory = extra } } }
                 rule { permit }
             }
         }
@@ -66,6 +68,7 @@ public class MaskingTests
 
     [Theory]
     [InlineData("clerk", "***")]
+    [InlineData("nurse", "***")]
     [InlineData("manager", "Ann")]
     public async Task TheMaskingObligationMasksTheCategoriesThePolicyNames(string role, string owner)
     {

@@ -163,11 +163,11 @@ namespace Cydetra.Enforcer.Services.DataMasking
             MaskingCategoryAttribute maskingCategory = null;
             try
             {
-                // The property attribute takes precedence over one on the declaring class.
+                // The property attribute takes precedence over one on the masked object's class.
                 maskingCategory = property.GetCustomAttribute<MaskingCategoryAttribute>();
                 if (maskingCategory == null)
                 {
-                    maskingCategory = property.DeclaringType.GetCustomAttribute<MaskingCategoryAttribute>();
+                    maskingCategory = property.ReflectedType.GetCustomAttribute<MaskingCategoryAttribute>();
                 }
             }
             catch (AmbiguousMatchException)
