@@ -437,11 +437,11 @@ namespace Cydetra.Enforcer.Alfa
         {
             isInsideRuleContext = true;
             string ruleContaining = "";
-            // A rule nested in a policy gets a name qualified by the policy path before lookup. A
-            // rule at namespace level is looked up by its bare name.
+            // A rule nested in a policy gets a name qualified by the policy path before lookup, and
+            // a rule at namespace level one qualified by its namespace.
             RuleParent ruleParentType = ParserRuleContextExtensions.GetRuleParentType(context);
 
-            if (ruleParentType == RuleParent.Policy)
+            if (ruleParentType != RuleParent.Unknown)
             {
                 ruleContaining = CurrentIdentifierPath;
             }
@@ -649,9 +649,8 @@ namespace Cydetra.Enforcer.Alfa
             string ruleFullyQualifiedName = symbol.FullyQualifiedName;
             if (!state.ElementsUnderConstruction.Rules.TryGetValue(ruleFullyQualifiedName, out var rule))
             {
-                // The placeholder builder is named with the name as written in the reference,
-                // while it is stored under the fully qualified name.
-                rule = new OasisUndefinedPolicyRule(builderFactory.CreatePolicyRuleBuilder(ruleName));
+                // The placeholder builder is named and stored under the fully qualified name.
+                rule = new OasisUndefinedPolicyRule(builderFactory.CreatePolicyRuleBuilder(ruleFullyQualifiedName));
                 state.ElementsUnderConstruction.Rules[ruleFullyQualifiedName] = rule;
             }
 

@@ -39,6 +39,52 @@ public class CompilerTests
         Assert.Equal(PolicyOutcome.Deny, (await Decide("acme.policies.root", Request(("role", "manager"), ("amount", 250L)), Declarations, policy)).Outcome);
         Assert.Equal(PolicyOutcome.NotApplicable, (await Decide("acme.policies.root", Request(("role", "clerk"), ("amount", 1L)), Declarations, policy)).Outcome);
     }
+    [Fact]
+    public async Task SameNamedRulesInTwoNamespacesEachDecideByTheirOwnCondition()
+    {
+        const string policies = """
+            namespace x {
+                import a
+                policy pa { apply firstApplicable check }
+            }
+            namespace y {
+                import a.b
+                policy pb { apply firstApplicable check }
+                policyset root { apply denyOverrides x.pa pb }
+            }
+            """;
+        const string rules = """
+            namespace a {
+                import acme.*
+                rule check { deny condition role == "boss" }
+                namespace b { rule check { permit condition role == "ceo" } }
+            }
+            """;
+
+        Assert.Equal(PolicyOutcome.Permit, (await Decide("y.root", Request(("role", "ceo")), Declarations, policies, rules)).Outcome);
+    }
+
+    [Fact]
+    public async Task WildcardImportCoversItsNamespaceAndNotOnesSharingItsPrefix()
+    {
+        const string policy = """
+            namespace shop {
+                attribute role { category = subjectCat id = "role" type = string }
+                policy p { apply firstApplicable rule { permit } }
+            }
+            namespace shopx {
+                attribute role { category = subjectCat id = "xrole" type = string }
+                policy p { apply firstApplicable rule { deny } }
+            }
+            namespace r {
+                import shop.*
+                policyset root { target clause role == "clerk" apply firstApplicable p }
+            }
+            """;
+
+        Assert.Equal(PolicyOutcome.Permit, (await Decide("r.root", Request(("role", "clerk")), policy)).Outcome);
+    }
+
     [Theory]
     [InlineData("denyOverrides", "p d", PolicyOutcome.Deny)]
     [InlineData("permitOverrides", "d p", PolicyOutcome.Permit)]

@@ -90,11 +90,11 @@ namespace Cydetra.Enforcer.Alfa.Compiler.Symbols
                     return true;
                 }
 
-                // Drops the last two characters, then tests the prefix. E.g. "acme.*" becomes
-                // "acme".
+                // Drops the last two characters, then tests the namespace and those under it. E.g.
+                // "acme.*" covers "acme" and "acme.hr", not "acmex".
                 string nsWithWildcardRemoved = namespaceToTest.Substring(0, namespaceToTest.Length - 2);
 
-                return NamespaceInfo.Namespace.StartsWith(nsWithWildcardRemoved);
+                return (NamespaceInfo.Namespace + ".").StartsWith(nsWithWildcardRemoved + ".");
             }
 
             // Without a wildcard the namespace must match exactly, case included.
