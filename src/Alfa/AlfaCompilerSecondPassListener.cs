@@ -615,6 +615,10 @@ namespace Cydetra.Enforcer.Alfa
                 : "<>" + Guid.NewGuid().ToString("N");
 
             Symbol[] matches = state.SymbolTable.Find(ruleName, CurrentContext.NamespaceInfo()).ToArray();
+            // A rule of the referencing namespace wins over same-named rules of imported or parent
+            // namespaces.
+            var local = matches.Where(m => m.NamespaceInfo.Namespace == CurrentContext.NamespaceInfo().Namespace).ToArray();
+            if (local.Length == 1) matches = local;
             if (matches.Length == 0)
             {
                 compilerServices.AddError(sourceFileName, context, $"Rule named '{ruleName}' could not be found");

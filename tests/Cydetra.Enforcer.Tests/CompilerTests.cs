@@ -39,29 +39,32 @@ public class CompilerTests
         Assert.Equal(PolicyOutcome.Deny, (await Decide("acme.policies.root", Request(("role", "manager"), ("amount", 250L)), Declarations, policy)).Outcome);
         Assert.Equal(PolicyOutcome.NotApplicable, (await Decide("acme.policies.root", Request(("role", "clerk"), ("amount", 1L)), Declarations, policy)).Outcome);
     }
+
     [Fact]
     public async Task SameNamedRulesInTwoNamespacesEachDecideByTheirOwnCondition()
     {
-        const string policies = """
-            namespace x {
-                import a
-                policy pa { apply firstApplicable check }
-            }
-            namespace y {
-                import a.b
-                policy pb { apply firstApplicable check }
-                policyset root { apply denyOverrides x.pa pb }
-            }
-            """;
         const string rules = """
+            namespace common { rule allow { permit } }
+            namespace app {
+                import common.*
+                rule allow { deny }
+                policy root { apply firstApplicable allow }
+            }
             namespace a {
                 import acme.*
-                rule check { deny condition role == "boss" }
-                namespace b { rule check { permit condition role == "ceo" } }
+                policy pa { apply firstApplicable isBoss }
+                rule isBoss { permit condition role == "boss" }
+            }
+            namespace a.b {
+                import acme.*
+                policy pb { apply firstApplicable isBoss }
+                rule isBoss { permit condition role == "ceo" }
+                policyset root { apply permitOverrides a.pa pb }
             }
             """;
 
-        Assert.Equal(PolicyOutcome.Permit, (await Decide("y.root", Request(("role", "ceo")), Declarations, policies, rules)).Outcome);
+        Assert.Equal(PolicyOutcome.Deny, (await Decide("app.root", Request(), Declarations, rules)).Outcome);
+        Assert.Equal(PolicyOutcome.Permit, (await Decide("a.b.root", Request(("role", "ceo")), Declarations, rules)).Outcome);
     }
 
     [Fact]
