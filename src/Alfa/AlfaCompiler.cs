@@ -124,9 +124,11 @@ namespace Cydetra.Enforcer.Alfa
             return new CompilerStepFactory(acs, builderFactory, state);
         }
 
-        protected virtual AlfaParser CreateParser(ICharStream inputStream, IAntlrErrorListener<IToken> errorListener)
+        protected virtual AlfaParser CreateParser(ICharStream inputStream, AlfaSyntaxErrorListener errorListener)
         {
             var lexer = new AlfaLexer(inputStream);
+            lexer.RemoveErrorListener(ConsoleErrorListener<int>.Instance);
+            lexer.AddErrorListener(errorListener);
             var tokenStream = new CommonTokenStream(lexer);
             var parser = new AlfaParser(tokenStream)
             {

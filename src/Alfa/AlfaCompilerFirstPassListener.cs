@@ -443,6 +443,10 @@ internal class AlfaCompilerFirstPassListener(
 
     public override void EnterObligationNameDeclaration(AlfaParser.ObligationNameDeclarationContext context)
     {
+        if (context.obligationIdentifierDeclaration()?.completeObligationIdentifierDeclaration() is null)
+        {
+            return;
+        }
         var obligationIdentifier = context.obligationIdentifierDeclaration().completeObligationIdentifierDeclaration().IDENTIFIER().GetText();
         var nameOfObligation = context.LITERAL_STRING().GetText().TrimQuotes();
         var symbol = new ObligationSymbol(obligationIdentifier, NamespaceInfo(), context.obligationIdentifierDeclaration().completeObligationIdentifierDeclaration().IDENTIFIER().Symbol, nameOfObligation, sourceFileName, isUserCode);
@@ -454,6 +458,10 @@ internal class AlfaCompilerFirstPassListener(
 
     public override void EnterAdviceNameDeclaration(AlfaParser.AdviceNameDeclarationContext context)
     {
+        if (context.adviceIdentifierDeclaration()?.completeAdviceIdentifierDeclaration() is null)
+        {
+            return;
+        }
         var obligationIdentifier = context.adviceIdentifierDeclaration().completeAdviceIdentifierDeclaration().IDENTIFIER().GetText();
         var nameOfObligation = context.LITERAL_STRING().GetText().TrimQuotes();
         var symbol = new AdviceSymbol(obligationIdentifier, NamespaceInfo(), context.adviceIdentifierDeclaration().completeAdviceIdentifierDeclaration().IDENTIFIER().Symbol, nameOfObligation, sourceFileName, isUserCode);
@@ -468,10 +476,9 @@ internal class AlfaCompilerFirstPassListener(
         var categoryIdentifier = context?.categoryIdentifierDeclaration()?.completeCategoryIdentifierDeclaration()?.IDENTIFIER().GetText();
         var nameOfCategory = context?.LITERAL_STRING()?.GetText().TrimQuotes();
 
-        // If both the identifier and the literal are missing there is nothing to register, and the
-        // walk does not descend into this node. If only one is missing, the constructor call below
-        // still dereferences the declaration path.
-        if (categoryIdentifier is null && nameOfCategory is null)
+        // If the identifier or the literal is missing there is nothing to register, and the walk
+        // does not descend into this node.
+        if (categoryIdentifier is null || nameOfCategory is null)
         {
             return;
         }
@@ -739,13 +746,12 @@ internal class AlfaCompilerFirstPassListener(
     }
 
     /// <summary>
-    /// Any type name without a primitive type, such as a structured one, fails on the null
-    /// dereference before the lookup. A token that is not in TokenToValueTypeHelper throws, because
-    /// the grammar is expected to rule it out.
+    /// A structured type name ends in its identifier token, which maps to Structured. A token that
+    /// is not in TokenToValueTypeHelper throws, because the grammar is expected to rule it out.
     /// </summary>
     private PolicyValueType GetValueType(AlfaParser.TypeNameContext typeName)
     {
-        IToken token = (IToken)typeName.primitiveTypes().children.Last().Payload;
+        IToken token = typeName.Stop;
         if (!TokenToValueTypeHelper.TryGetValue(token.Type, out var valueType))
         {
             throw new AlfaCompilerException("Unknown argument type in function declaration.  This should not have got past the parser.");

@@ -11,10 +11,9 @@ namespace Cydetra.Enforcer.Alfa;
 
 /// <summary>
 /// Turns ANTLR syntax errors into compiler errors with friendly wording and a span over the
-/// offending token; errors raised by the lexer, or by any recognizer other than AlfaParser, are not
-/// reported.
+/// offending token; errors raised by the lexer are reported at the offending character.
 /// </summary>
-class AlfaSyntaxErrorListener : AlfaBaseListener, IAntlrErrorListener<IToken>
+class AlfaSyntaxErrorListener : AlfaBaseListener, IAntlrErrorListener<IToken>, IAntlrErrorListener<int>
 {
     private readonly IAuthorizationPolicyCompilerServices compilerServices;
     private readonly IFriendlyErrorMessageResolver friendlyErrorMessageResolver;
@@ -32,6 +31,10 @@ class AlfaSyntaxErrorListener : AlfaBaseListener, IAntlrErrorListener<IToken>
     /// carries this name.
     /// </summary>
     public string FileName { get; set; }
+
+    public void SyntaxError(TextWriter output, IRecognizer recognizer, int offendingSymbol,
+        int line, int charPositionInLine, string msg, RecognitionException e)
+        => _ = compilerServices.AddError(FileName, new SourcePosition(line, charPositionInLine), new SourcePosition(line, charPositionInLine + 1), $"Syntax error: {msg}");
 
     public void SyntaxError(TextWriter output, IRecognizer recognizer, IToken offendingSymbol,
         int line, int charPositionInLine, string msg, RecognitionException e)

@@ -7,6 +7,7 @@ using Cydetra.Enforcer.PolicyModels;
 using Cydetra.Enforcer.PolicyModels.StructuredAttributes;
 using System.Linq.Expressions;
 using System.Reflection;
+using System.Globalization;
 using System.Xml;
 using Antlr4.Runtime.Misc;
 using System.Collections.Concurrent;
@@ -353,7 +354,7 @@ namespace Cydetra.Enforcer.Alfa
 
             //Note that the presence of a MUSTBEPRESENT token after expression allows us to tell that
             // the child is a structured attribute, and therefore we can apply the MustBePresent check
-            if (context.MUSTBEPRESENT() != null)
+            if (context.MUSTBEPRESENT() != null && expr != null)
             {
                 var petType = expr.Type.GetUnderlyingType();
                 string attributeName = context.attributeIdentifierReference().completeAttributeIdentifierReference().IDENTIFIER().GetText();
@@ -431,9 +432,12 @@ namespace Cydetra.Enforcer.Alfa
                 return null;
             }
             string propertyName = filterFieldPropertyAccessorName.GetText();
-            // Single throws if the structured attribute has no field with this name, rather than
-            // reporting a compile error.
-            var structuredTypeField = structuredAttribute.Fields.Single(f => f.Name == propertyName);
+            var structuredTypeField = structuredAttribute.Fields.SingleOrDefault(f => f.Name == propertyName);
+            if (structuredTypeField == null)
+            {
+                compilerServices.AddError(sourceFileName, filterFieldPropertyAccessorName, $"{attributeName} does not have field {propertyName}");
+                return null;
+            }
             structuredTypeField.AddReference(sourceFileName, filterFieldPropertyAccessorName.Symbol.StartPosition(),
                 filterFieldPropertyAccessorName.Symbol.EndPosition(), sourceSymbol);
             var method = GetType()
@@ -979,24 +983,24 @@ namespace Cydetra.Enforcer.Alfa
 
         public override Expression VisitLiteralDouble(AlfaParser.LiteralDoubleContext context)
         {
-            return Expression.Constant(double.Parse(context.GetText()));
+            return Expression.Constant(double.Parse(context.GetText(), CultureInfo.InvariantCulture));
         }
 
         public override Expression VisitLiteralInteger(AlfaParser.LiteralIntegerContext context)
         {
             // Integer literals are always long, so the comparisons and arithmetic above assume
             // long as the integer type.
-            return Expression.Constant(long.Parse(context.GetText()));
+            return Expression.Constant(long.Parse(context.GetText(), CultureInfo.InvariantCulture));
         }
 
         public override Expression VisitDoubleToMoney(AlfaParser.DoubleToMoneyContext context)
         {
-            return Expression.Constant(decimal.Parse(context.LITERAL_DOUBLE().GetText()));
+            return Expression.Constant(decimal.Parse(context.LITERAL_DOUBLE().GetText(), CultureInfo.InvariantCulture));
         }
 
         public override Expression VisitIntegerToMoney(AlfaParser.IntegerToMoneyContext context)
         {
-            return Expression.Constant(decimal.Parse(context.LITERAL_INTEGER().GetText()));
+            return Expression.Constant(decimal.Parse(context.LITERAL_INTEGER().GetText(), CultureInfo.InvariantCulture));
         }
 
         public override Expression VisitLiteralBooleanFalse(AlfaParser.LiteralBooleanFalseContext context)

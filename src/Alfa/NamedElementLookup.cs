@@ -79,6 +79,7 @@ namespace Cydetra.Enforcer.Alfa
                 }
             }
 
+            attribute = null;
             return false;
         }
 

@@ -1,3 +1,5 @@
+using System.Globalization;
+using Cydetra.Enforcer.PIP;
 using Cydetra.Enforcer.PolicyModels;
 using Xunit;
 using static Cydetra.Enforcer.Tests.Harness;
@@ -112,6 +114,30 @@ public class CompilerTests
 
         Assert.Equal(expected, (await Decide("b.root", request, policy)).Outcome);
     }
+
+    [Fact]
+    public async Task LiteralsReadTheSameUnderACommaDecimalCulture()
+    {
+        const string policy = """
+            namespace n {
+                attribute d { category = subjectCat id = "d" type = double }
+                attribute m { category = subjectCat id = "m" type = money }
+                policy root { apply firstApplicable rule { permit condition d == 2.5 and m > 10.5:money } rule { deny } }
+            }
+            """;
+        var request = new DynamicAttributeValueProvider();
+        request.AddDouble(Subject, "d", 2.5).AddMoney(Subject, "m", 11m);
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(PolicyOutcome.Permit, (await Decide("n.root", request, policy)).Outcome);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+    }
 }
 
 public class CompileErrorTests
@@ -123,6 +149,8 @@ public class CompileErrorTests
         parser.body();
         Assert.Equal(0, parser.NumberOfSyntaxErrors);
     }
+
+    private const string Items = "type Line { sku : string }\nattribute items { category = subjectCat type = Line }\n";
 
     private static async Task<string> SingleError(string body)
     {
@@ -144,6 +172,14 @@ public class CompileErrorTests
     [InlineData("condition c1 = c2\ncondition c2 = c1\npolicy root { apply denyOverrides rule { permit condition c1 } }", "policy0.alfa:2:10 Cyclic reference detected from p.c1")]
     [InlineData("policy root { rule { permit } }", "policy0.alfa:2:0 Policy declared without a rule combinator")]
     [InlineData("policyset root { policy p { apply firstApplicable rule { permit } } }", "policy0.alfa:2:0 Policyset declared without a rule combinator")]
+    [InlineData("policy root { apply denyOverrides rule { permit condition ! true } }", "policy0.alfa:2:58 Syntax error: token recognition error at: '!")]
+    [InlineData(Items + "policy root { apply denyOverrides rule { permit condition items.nosuch == \"a\" } }", "policy0.alfa:4:58 items.nosuch attribute is undefined")]
+    [InlineData(Items + "policy root { apply denyOverrides rule { permit condition items[sku == \"a\"].nosuch == \"a\" } }", "policy0.alfa:4:76 items does not have field nosuch")]
+    [InlineData(Items + "function count = \"urn:x:count\" { (bag[Line] b) -> integer }\npolicy root { apply denyOverrides rule { permit condition count(items) > 1 } }", "policy0.alfa:5:58 count(bag[Structured]) is not bindable A function registered with the name urn:x:count was not found")]
+    [InlineData("policy root { apply denyOverrides rule { permit condition amuont mustbepresent > 5 } }", "policy0.alfa:2:58 amuont attribute is undefined")]
+    [InlineData("obligation = \"urn:x:audit\"", "policy0.alfa:2:11 Syntax error in obligation name declaration: Unexpected input '='")]
+    [InlineData("advice = \"urn:x:audit\"", "policy0.alfa:2:7 Syntax error in advice name declaration: Unexpected input '='")]
+    [InlineData("category = \"urn:x:audit\"", "policy0.alfa:2:9 Syntax error in category name declaration: Unexpected input '='")]
     public async Task CompileErrorsAreReportedWithTheirPosition(string body, string firstError)
     {
         var errors = await CompileErrors.Of("p.root", "namespace p {\n" + body + "\n}");

@@ -19,6 +19,9 @@ public static class CustomFunctions
         return roles.Contains("manager") ? 10 * basis : basis;
     }
 
+    [PolicyFunction("urn:test:region")]
+    public static string Region() => "eu";
+
     [PolicyFunction("urn:test:twice")]
     public static bool Once(IReadOnlyCollection<string> roles) => true;
 
@@ -54,6 +57,21 @@ public class CustomFunctionTests
     {
         using var container = StartWithFunctions(Policy);
         Assert.Equal(outcome, (await Decide(container, Request(("role", role), ("amount", amount)))).Outcome);
+    }
+
+    [Fact]
+    public async Task AFunctionWithoutArgumentsDecidesByItsResult()
+    {
+        const string policy = """
+            namespace acme {
+                attribute role { category = subjectCat id = "role" type = string }
+                function region = "urn:test:region" { () -> string }
+                policy root { apply firstApplicable rule { permit condition role == region() } rule { deny } }
+            }
+            """;
+        using var container = StartWithFunctions(policy);
+        Assert.Equal(PolicyOutcome.Permit, (await Decide(container, Request(("role", "eu")))).Outcome);
+        Assert.Equal(PolicyOutcome.Deny, (await Decide(container, Request(("role", "us")))).Outcome);
     }
 
     [Theory]

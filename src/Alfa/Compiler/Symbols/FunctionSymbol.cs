@@ -238,7 +238,7 @@ namespace Cydetra.Enforcer.Alfa.Compiler.Symbols
         bool HasParamsArg(FunctionSignature potentialSignature)
         {
             // A signature counts as params when its last argument has Multiple quantity.
-            return potentialSignature.Arguments.Last().ArgumentQuantity == FunctionArgumentQuantity.Multiple;
+            return potentialSignature.Arguments.LastOrDefault()?.ArgumentQuantity == FunctionArgumentQuantity.Multiple;
         }
 
         public override void Accept(ISymbolVisitor symbolVisitor)
