@@ -617,7 +617,7 @@ namespace Cydetra.Enforcer.Alfa
             Symbol[] matches = state.SymbolTable.Find(ruleName, CurrentContext.NamespaceInfo()).ToArray();
             // A rule of the referencing namespace wins over same-named rules of imported or parent
             // namespaces.
-            var local = matches.Where(m => m.NamespaceInfo.Namespace == CurrentContext.NamespaceInfo().Namespace).ToArray();
+            var local = matches.Where(m => m.NamespaceInfo.Namespace == CurrentContext.CurrentNamespace).ToArray();
             if (local.Length == 1) matches = local;
             if (matches.Length == 0)
             {
