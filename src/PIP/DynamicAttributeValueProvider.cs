@@ -98,9 +98,8 @@ public class DynamicAttributeValueProvider : AttributeValueProvider,
 
         public override IReadOnlyCollection<object> ValuesAsObject
         {
-            // The boxed copy is built on first read and then cached. Every change goes through the
-            // Values setter or replaces the whole entry, so this cache is never read after the
-            // values it was built from have changed.
+            // The boxed copy is built on first read and then cached; AddValues drops it when it
+            // replaces the values.
             get { return valuesAsObject ??= Values.Values.Cast<object>().ToArray(); }
 
         }
@@ -115,6 +114,7 @@ public class DynamicAttributeValueProvider : AttributeValueProvider,
             // turns that into InvalidOperationException. A merge that stops partway leaves the
             // entries already merged in place.
             Values = new AttributeValueResult<T>([.. Values.Values, .. newValues.Cast<T>()], true, sensitivity < Values.Sensitivity ? sensitivity : Values.Sensitivity);
+            valuesAsObject = null;
         }
     }
 

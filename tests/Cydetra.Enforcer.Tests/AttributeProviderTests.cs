@@ -153,6 +153,25 @@ public class AttributeProviderTests
         Assert.Equal(["addresses=1", "department=1", "since=1"], recordItems.Select(i => $"{i.Attribute.Name}={i.Values.Count}").Order());
     }
 
+    [Fact]
+    public async Task AStoreMergedAfterItWasReadGivesItsMergedValues()
+    {
+        var p = new DynamicAttributeValueProvider();
+        p.AddString(Subject, "n", "a");
+        var r = new DynamicAttributeValueProvider();
+        r.AddString(Subject, "n", "x");
+        r.Merge(p);
+        var q = new DynamicAttributeValueProvider();
+        q.AddString(Subject, "n", "b");
+        p.Merge(q);
+        var s = new DynamicAttributeValueProvider();
+        s.AddString(Subject, "n", "y");
+        s.Merge(p);
+
+        var items = await s.GetAllAttributes(null, new NullEnforcerLogger(), CancellationToken.None);
+        Assert.Equal(["y", "a", "b"], Assert.Single(items).Values);
+    }
+
     private class FixedClock : IPointInTimeService
     {
         public DateTime Now => new(2024, 3, 5, 10, 11, 12);

@@ -1,4 +1,5 @@
 using Cydetra.Enforcer.Oasis.PolicyModel;
+using Cydetra.Enforcer.PIP;
 using Cydetra.Enforcer.PolicyModels;
 using Xunit;
 using static Cydetra.Enforcer.Tests.Harness;
@@ -24,6 +25,25 @@ public class ConfigurationTests
     public async Task StringEqualityIgnoresCaseWhenTheConfigurationSaysSo(string config, PolicyOutcome expected)
     {
         Assert.Equal(expected, (await Decide("cfg.root", Request(("role", "manager")), config, Policy)).Outcome);
+    }
+
+    [Theory]
+    [InlineData("all(roles) == \"admin\"", PolicyOutcome.NotApplicable, "admin", "guest")]
+    [InlineData("all(roles) == \"admin\"", PolicyOutcome.Permit, "ADMIN", "Admin")]
+    [InlineData("\"admin\" == all(roles)", PolicyOutcome.NotApplicable, "admin", "guest")]
+    public async Task IgnoringCaseStillNeedsEveryValueOfAllToMatch(string condition, PolicyOutcome expected, params string[] roles)
+    {
+        var request = new DynamicAttributeValueProvider();
+        request.AddString(Subject, "roles", roles);
+        var policy = $$"""
+            namespace t13 {
+                import enforcer
+                attribute roles { category = subjectCat id = "roles" type = string }
+                policy root { apply firstApplicable rule r { permit condition {{condition}} } }
+            }
+            """;
+
+        Assert.Equal(expected, (await Decide("t13.root", request, "{ \"stringEqualityIgnoreCase\": true }", policy)).Outcome);
     }
 
     [Fact]

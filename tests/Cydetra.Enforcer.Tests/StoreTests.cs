@@ -1,3 +1,4 @@
+using Cydetra.Enforcer.PAP;
 using Cydetra.Enforcer.PolicyModels;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -38,6 +39,23 @@ public class StoreTests
             outcome = (await Decide(container, null)).Outcome;
         }
         return outcome;
+    }
+
+    [Fact]
+    public async Task FileSystemStoreStopsUsingAPolicyFileRenamedToAnotherExtension()
+    {
+        var root = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(Path.Combine(root, "base.alfa"), "namespace r { policyset root { apply permitOverrides r.base r.extra } policy base { apply denyOverrides rule { deny } } }");
+        File.WriteAllText(Path.Combine(root, "extra.alfa"), "namespace r { policy extra { apply denyOverrides rule { permit } } }");
+        using var container = Start("r.root", b => b.AddFileSystemPolicyStore(root));
+        Assert.Equal(PolicyOutcome.Permit, (await Decide(container, null)).Outcome);
+
+        File.Move(Path.Combine(root, "extra.alfa"), Path.Combine(root, "extra.alfa.disabled"));
+        await Assert.ThrowsAsync<PolicyCompilationException>(async () =>
+        {
+            for (var wait = 0; wait < 50; wait++, await Task.Delay(100))
+                await Decide(container, null);
+        });
     }
 
     [Fact]

@@ -337,8 +337,9 @@ namespace Cydetra.Enforcer.Oasis.Functions
         [PolicyFunction(StringIgnoreCaseIdentifier)]
         public static bool IsEqualIgnoreCase(IReadOnlyCollection<string> lhsBag, string rhs)
         {
-            // True when any bag entry matches; an empty bag gives false.
-            return lhsBag.Any(lhs => IsEqualIgnoreCase(lhs, rhs));
+            // True when any bag entry matches, or every entry for a bag from all(); an empty bag
+            // gives false, or true from all().
+            return lhsBag is AllAttributeBag<string> ? lhsBag.All(lhs => IsEqualIgnoreCase(lhs, rhs)) : lhsBag.Any(lhs => IsEqualIgnoreCase(lhs, rhs));
         }
 
         [PolicyFunction(StringIgnoreCaseIdentifier)]

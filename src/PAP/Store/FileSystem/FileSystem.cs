@@ -63,8 +63,9 @@ internal class FileSystem : IFileSystem, IDisposable
         if (Directory.Exists(e.FullPath))
             return;
 
-        // A rename counts by its new name, so a file moved over a policy file reloads.
-        if(IsAlfaOrConfigFile(new FileInfo(e.FullPath)))
+        // A rename counts by its new name and by its old one, so a file moved over a policy file
+        // reloads, and so does a policy file renamed away.
+        if(IsAlfaOrConfigFile(new FileInfo(e.FullPath)) || e is RenamedEventArgs renamed && IsAlfaOrConfigFile(new FileInfo(renamed.OldFullPath)))
             FileSystemChanged(this, EventArgs.Empty);
     }    
 
