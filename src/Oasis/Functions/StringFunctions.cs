@@ -339,7 +339,8 @@ namespace Cydetra.Enforcer.Oasis.Functions
         {
             // True when any bag entry matches, or every entry for a bag from all(); an empty bag
             // gives false, or true from all().
-            return lhsBag is AllAttributeBag<string> ? lhsBag.All(lhs => IsEqualIgnoreCase(lhs, rhs)) : lhsBag.Any(lhs => IsEqualIgnoreCase(lhs, rhs));
+            Func<string, bool> matches = lhs => IsEqualIgnoreCase(lhs, rhs);
+            return lhsBag is AllAttributeBag<string> ? lhsBag.All(matches) : lhsBag.Any(matches);
         }
 
         [PolicyFunction(StringIgnoreCaseIdentifier)]
