@@ -105,7 +105,7 @@ public abstract class PolicyDecisionPoint : IPolicyDecisionPoint
         // Using a Lazy<Task<T>> because we don't want separate concurrent requests to trigger a second resolve while the first is in progress
         // Synchronous methods cannot wait on tasks, so recursion detection will only trigger if attributes that need resolution are fetched
         // synchronously
-        private readonly ConcurrentDictionary<PolicyAttribute, Lazy<ValueTask<AttributeValueResult>>> cache = new();
+        private readonly ConcurrentDictionary<PolicyAttribute, Lazy<Task<AttributeValueResult>>> cache = new();
 
         public ChainOfResponsibilityElementCachingProxy(IChainOfResponsibilityElement toProxy)
         {
@@ -122,7 +122,7 @@ public abstract class PolicyDecisionPoint : IPolicyDecisionPoint
             ct.ThrowIfCancellationRequested();
             // The Lazy is created on every call but only the one that wins GetOrAdd is ever run,
             // so concurrent requests for one attribute share a single resolution.
-            var newLazyValue = new Lazy<ValueTask<AttributeValueResult>>(
+            var newLazyValue = new Lazy<Task<AttributeValueResult>>(
                 async () => 
                     await this.toProxy.GetValue<T>(attribute, attributeResolver, logger, ct)
                         .ConfigureAwait(false));
@@ -292,8 +292,8 @@ public abstract class PolicyDecisionPoint : IPolicyDecisionPoint
                 return "(none)";
             }
 
-            // Values are only written to the diagnostic log when their sensitivity is at or above
-            // the configured level.
+            // Values are only written to the diagnostic log when they are no more sensitive than
+            // the configured level (PII is the most sensitive).
             if (result.Sensitivity>=this.loggingSensitivity)
             {
                 return string.Join(",", result.Values);
