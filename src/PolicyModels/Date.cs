@@ -83,9 +83,9 @@ namespace Cydetra.Enforcer.PolicyModels
         {
             date = new Date();
             // Each format is tried plain and then with an offset suffix, e.g. "2024-03-05+02:00".
-            if (DateTime.TryParseExact(input, format, null,
+            if (DateTime.TryParseExact(input, format, CultureInfo.InvariantCulture,
                     DateTimeStyles.AssumeLocal, out DateTime dateTime) ||
-                DateTime.TryParseExact(input, format + "zzz", null,
+                DateTime.TryParseExact(input, format + "zzz", CultureInfo.InvariantCulture,
                     DateTimeStyles.AssumeLocal, out dateTime))
             {
                 date = new Date(dateTime);

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Cydetra.Enforcer.PolicyModels;
 using Xunit;
 using static Cydetra.Enforcer.Tests.Harness;
@@ -39,5 +40,22 @@ public class BuiltInFunctionTests
     {
         var error = Assert.Single(await CompileErrors.Of("fn.root", Policy("stringIsIn(1, roles)")));
         Assert.Contains("No function mapping defined for stringIsIn", error);
+    }
+
+    [Theory]
+    [InlineData("th-TH", "toString(\"2020-01-02T03:04:05\":dateTime) == \"2020-01-02T03:04:05\"")]
+    [InlineData("ar-SA", "\"2024/03/05\":date == \"2024-03-05\":date")]
+    public async Task DatesReadAndWriteTheSameUnderAnotherCulture(string cultureName, string condition)
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo(cultureName);
+        try
+        {
+            Assert.Equal(PolicyOutcome.Permit, (await Decide(condition)).Outcome);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 }

@@ -160,7 +160,7 @@ namespace Cydetra.Enforcer.Oasis.Functions
         {
             // Drops fractional seconds and any offset, so two values in the same second render the
             // same.
-            return toConvert.ToString("yyyy-MM-ddTHH:mm:ss");
+            return toConvert.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         [PolicyFunction("urn:oasis:names:tc:xacml:3.0:function:string-starts-with")]
