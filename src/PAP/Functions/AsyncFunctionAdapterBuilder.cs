@@ -61,7 +61,7 @@ internal class AsyncFunctionAdapterBuilder
         for (var i = 0; i < functionArguments.Length; i++)
         {
             // Static method, so argument 0 is the first task.
-            illGenerator.Emit(OpCodes.Ldarg, i);
+            illGenerator.Emit(OpCodes.Ldarg, (short)i);
         }
         illGenerator.Emit(OpCodes.Newobj, ctor);
         illGenerator.Emit(OpCodes.Callvirt, baseType.GetMethod("Execute"));
@@ -122,7 +122,7 @@ internal class AsyncFunctionAdapterBuilder
             illGenerator.Emit(OpCodes.Dup);
             illGenerator.Emit(OpCodes.Ldc_I4, i);
             // Instance constructor, so argument 0 is this and the tasks start at 1.
-            illGenerator.Emit(OpCodes.Ldarg, i + 1);
+            illGenerator.Emit(OpCodes.Ldarg, (short)(i + 1));
             illGenerator.Emit(OpCodes.Stelem_Ref);
         }
         // Call the AsyncFunctionAdapter constructor with tasks representing all arguments to our function.
@@ -132,7 +132,7 @@ internal class AsyncFunctionAdapterBuilder
         {
             // Each task is also stored typed, so ExecuteTarget can read Result without a cast.
             illGenerator.Emit(OpCodes.Ldarg_0);
-            illGenerator.Emit(OpCodes.Ldarg, i + 1);
+            illGenerator.Emit(OpCodes.Ldarg, (short)(i + 1));
             illGenerator.Emit(OpCodes.Stfld, argumentFields[i]);
         }
 
