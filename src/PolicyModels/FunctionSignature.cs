@@ -92,8 +92,8 @@ namespace Cydetra.Enforcer.PolicyModels
         {
             unchecked
             {
-                // Hashes the array reference, not its contents.
-                return ((Arguments != null ? Arguments.GetHashCode() : 0) * 397) ^
+                // Hashes the arguments in order, as Equals compares them.
+                return ((Arguments != null ? Arguments.Aggregate(0, (hash, a) => (hash * 397) ^ (a != null ? a.GetHashCode() : 0)) : 0) * 397) ^
                        (ReturnType != null ? ReturnType.GetHashCode() : 0);
             }
         }

@@ -46,9 +46,9 @@ namespace Cydetra.Enforcer.PolicyModels
             if (otherAttributeDef == null) return false;
 
             // Exact, case-sensitive comparison of name and category.
-            return Name.Equals(otherAttributeDef.Name, StringComparison.InvariantCulture) &&
+            return Name.Equals(otherAttributeDef.Name, StringComparison.Ordinal) &&
                    Type == otherAttributeDef.Type &&
-                   Category.Equals(otherAttributeDef.Category, StringComparison.InvariantCulture);
+                   Category.Equals(otherAttributeDef.Category, StringComparison.Ordinal);
         }
 
         public override int GetHashCode()

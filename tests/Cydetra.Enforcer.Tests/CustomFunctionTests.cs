@@ -94,4 +94,11 @@ public class CustomFunctionTests
         Assert.Equal((4, 62), (first.Line, first.Column));
         Assert.Contains($"f(bag[String]) is not bindable {reason}", first.Message);
     }
+
+    [Fact]
+    public void SignaturesWithEqualArgumentsAreOneKey()
+    {
+        var signatures = new HashSet<FunctionSignature> { FunctionSignature.Embedded([FunctionArgument.BagOfDurations], FunctionArgument.BagOfDurations) };
+        Assert.Contains(FunctionSignature.Embedded([FunctionArgument.BagOfDurations], FunctionArgument.BagOfDurations), signatures);
+    }
 }
