@@ -31,6 +31,32 @@ public class MaskingServiceTests
     [DefaultValueMaskingCategory("pii")]
     public class Patient : PersonBase;
 
+    public class Contact
+    {
+        public int Id { get; set; }
+
+        [ConstantValueMaskingCategory("pii", MaskedValue = "***")]
+        public string Phone { get; set; }
+
+        public override bool Equals(object obj) => obj is Contact other && other.Id == Id;
+
+        public override int GetHashCode() => Id;
+    }
+
+    public class Branch
+    {
+        public Contact Contact { get; set; }
+    }
+
+    public class Household
+    {
+        public Branch Branch { get; set; }
+
+        public Contact Primary { get; set; }
+
+        public List<Household> Members { get; set; }
+    }
+
     [Fact]
     public void MasksOnlyTheRequestedCategoriesThroughNestedObjectsAndCollections()
     {
@@ -51,5 +77,16 @@ public class MaskingServiceTests
         new MaskingService().MaskObject(patient, ["pii"], new NullEnforcerLogger());
 
         Assert.Null(patient.Name);
+    }
+
+    [Fact(Timeout = 10000)]
+    public async Task EachObjectIsWalkedByIdentityAndAGraphThatHoldsItselfEnds()
+    {
+        var household = new Household { Branch = new Branch { Contact = new Contact { Id = 1, Phone = "555" } }, Primary = new Contact { Id = 1, Phone = "556" } };
+        household.Members = [household];
+
+        await Task.Run(() => new MaskingService().MaskObject(household, ["pii"], new NullEnforcerLogger()));
+
+        Assert.Equal(["***", "***"], [household.Primary.Phone, household.Branch.Contact.Phone]);
     }
 }

@@ -56,9 +56,9 @@ namespace Cydetra.Enforcer.Services.DataMasking
                 return;
             }
 
-            // Uses reference or Equals comparison via List.Contains, so cyclic graphs stop once an
-            // object is processed; lookup is linear in the processed count.
-            List<object> processed = new List<object>();
+            // Compares by reference, so cyclic graphs stop once an object is processed and distinct
+            // objects that are equal by value are each walked.
+            HashSet<object> processed = new HashSet<object>(ReferenceEqualityComparer.Instance);
 
             // An explicit stack keeps deep graphs from exhausting the call stack.
             Stack<ObjectWithNesting> objectsToProcess = new Stack<ObjectWithNesting>();
@@ -83,7 +83,7 @@ namespace Cydetra.Enforcer.Services.DataMasking
                     {
                         // Collection members are queued before the collection property itself may
                         // be replaced by a masked value.
-                        if (IsCollectionType(property.PropertyType))
+                        if (IsCollectionType(property.PropertyType) && current.NestingLevel <= MaxNestingLevel)
                         {
                             AddCollectionMembersForProcessing(currentPropertyValue, current.NestingLevel,
                                 objectsToProcess);
@@ -197,9 +197,9 @@ namespace Cydetra.Enforcer.Services.DataMasking
                 object convertedType = null;
                 try
                 {
-                    // Falls back to IConvertible conversion, e.g. a masked int 0 into a long
-                    // property.
-                    convertedType = Convert.ChangeType(toMask, property.PropertyType);
+                    // Falls back to IConvertible conversion, e.g. a masked int 0 into a long or
+                    // long? property.
+                    convertedType = Convert.ChangeType(toMask, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
                 }
                 catch (Exception exception)
                 {
@@ -227,11 +227,12 @@ namespace Cydetra.Enforcer.Services.DataMasking
         }
 
         /// <summary>
-        /// Exact match, or the property is Nullable&lt;T&gt; and the value is a boxed T.
+        /// The value is assignable to the property: the same or a derived type, an implemented
+        /// interface, or a boxed T for a Nullable&lt;T&gt; property.
         /// </summary>
         static private bool TypesAreCompatible(Type propertyType, Type maskedValueType)
         {
-            return maskedValueType == propertyType || (propertyType.IsConstructedGenericType && propertyType.GetGenericTypeDefinition() == typeof(Nullable<>) && propertyType.GenericTypeArguments[0] == maskedValueType);
+            return propertyType.IsAssignableFrom(maskedValueType);
         }
 
     }
