@@ -38,7 +38,7 @@ internal class AlfaCompilerFirstPassListener(
 
     protected override void VerifyNamespace(AlfaParser.NamespaceContext context)
     {
-        if (string.IsNullOrWhiteSpace(context.namespaceIdentifierDeclaration()?.GetText()))
+        if (string.IsNullOrWhiteSpace(context.namespaceIdentifierDeclaration()?.completeNamespaceIdentifierDeclaration()?.GetText()))
         {
             compilerServices.AddError(this.sourceFileName, context, "Missing namespace identifier");
         }
@@ -431,7 +431,7 @@ internal class AlfaCompilerFirstPassListener(
         // of the noErrors guard on the condition, they are only evaluated after the count checks
         // have passed.
         Func<AlfaParser.AttributeTypeAssignmentContext[], bool> isPrimitiveType = contexts => contexts.Single()?.typeName()?.primitiveTypes() != null;
-        Func<AlfaParser.AttributeTypeAssignmentContext[], bool> isStructuredType = contexts => contexts.Single()?.typeName().structuredTypeIdentifierReference() != null;
+        Func<AlfaParser.AttributeTypeAssignmentContext[], bool> isStructuredType = contexts => contexts.Single()?.typeName()?.structuredTypeIdentifierReference()?.completeStructuredTypeIdentifierReference() != null;
         if (noErrors && !isPrimitiveType(typeAssignments) && !isStructuredType(typeAssignments))
         {
             compilerServices.AddError(sourceFileName, name, "Attribute declared without a type");
@@ -762,8 +762,8 @@ internal class AlfaCompilerFirstPassListener(
 
     public override void EnterRegularLetExpression(AlfaParser.RegularLetExpressionContext context)
     {
-        var letName = context.letExpressionIdentifierDeclaration().completeLetExpressionIdentifierDeclaration().IDENTIFIER();
-        var name = letName.GetText();
+        var letName = context.letExpressionIdentifierDeclaration().completeLetExpressionIdentifierDeclaration()?.IDENTIFIER();
+        var name = letName?.GetText();
 
         FindRegularLetExpressionType(context, out var typeToken, out var isBag, out var typeDeclaration);
 
@@ -799,9 +799,9 @@ internal class AlfaCompilerFirstPassListener(
         }
         else if (context.structuredTypeIdentifierReference() is not null)
         {
-            typeToken = context.structuredTypeIdentifierReference().completeStructuredTypeIdentifierReference().IDENTIFIER().Symbol;
+            typeToken = context.structuredTypeIdentifierReference().completeStructuredTypeIdentifierReference()?.IDENTIFIER().Symbol;
             isBag = false;
-            typeDeclaration = new LetExpressionTypeDeclaration(typeToken.Text, context.structuredTypeIdentifierReference().Start.StartPosition(), context.structuredTypeIdentifierReference().Stop.EndPosition());
+            typeDeclaration = new LetExpressionTypeDeclaration(typeToken?.Text ?? string.Empty, context.structuredTypeIdentifierReference().Start.StartPosition(), context.structuredTypeIdentifierReference().Stop.EndPosition());
         }
         else if (context.bagOfPrimitiveType() is not null)
         {
@@ -828,8 +828,8 @@ internal class AlfaCompilerFirstPassListener(
 
     public override void EnterSingularBooleanLetExpression(AlfaParser.SingularBooleanLetExpressionContext context)
     {
-        var letName = context.letExpressionIdentifierDeclaration().completeLetExpressionIdentifierDeclaration().IDENTIFIER();
-        var name = letName.GetText();
+        var letName = context.letExpressionIdentifierDeclaration().completeLetExpressionIdentifierDeclaration()?.IDENTIFIER();
+        var name = letName?.GetText();
         var booleanType = (IToken)context.singularBooleanType().children.Last().Payload;
         var booleanExpression = context.booleanExpression();
         // Boolean let expressions are never bags, and the declared type text is the whole

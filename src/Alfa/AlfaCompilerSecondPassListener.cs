@@ -116,7 +116,7 @@ namespace Cydetra.Enforcer.Alfa
 
         public override void EnterNamespace(global::Alfa.Parser.AlfaParser.NamespaceContext context)
         {
-            PushContextStack(context.namespaceIdentifierDeclaration().completeNamespaceIdentifierDeclaration().IDENTIFIER().GetText());
+            PushContextStack(context.namespaceIdentifierDeclaration().completeNamespaceIdentifierDeclaration()?.IDENTIFIER().GetText());
             base.EnterNamespace(context);
         }
 
@@ -751,7 +751,7 @@ namespace Cydetra.Enforcer.Alfa
 
         public override void EnterSingularBooleanLetExpression(global::Alfa.Parser.AlfaParser.SingularBooleanLetExpressionContext context)
         {
-            var symbolName = context.letExpressionIdentifierDeclaration().completeLetExpressionIdentifierDeclaration().IDENTIFIER().GetText();
+            var symbolName = context.letExpressionIdentifierDeclaration().completeLetExpressionIdentifierDeclaration()?.IDENTIFIER().GetText();
             var symbolFullyQualifiedName = CurrentIdentifierPath + "." + symbolName;
 
             // Without a let-expression symbol from the first pass, nothing is compiled and the
@@ -772,7 +772,7 @@ namespace Cydetra.Enforcer.Alfa
 
         public override void EnterRegularLetExpression(global::Alfa.Parser.AlfaParser.RegularLetExpressionContext context)
         {
-            var symbolName = context.letExpressionIdentifierDeclaration().completeLetExpressionIdentifierDeclaration().IDENTIFIER().GetText();
+            var symbolName = context.letExpressionIdentifierDeclaration().completeLetExpressionIdentifierDeclaration()?.IDENTIFIER().GetText();
             var symbolFullyQualifiedName = CurrentIdentifierPath + "." + symbolName;
 
             if (!(state.SymbolTable.FindFullyQualified(symbolFullyQualifiedName) is LetExpressionSymbol symbol))

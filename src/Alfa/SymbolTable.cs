@@ -117,9 +117,9 @@ namespace Cydetra.Enforcer.Alfa
         {
             if (symbolName.Contains('.'))
             {
-                // This is a plain suffix test, so "a.B.C" also matches a symbol named "xa.B.C";
+                // A suffix test on whole segments, so "a.B.C" matches "x.a.B.C" but not "xa.B.C";
                 // the scope checks in Find narrow the result.
-                if (!symbol.FullyQualifiedName.EndsWith(symbolName))
+                if (!("." + symbol.FullyQualifiedName).EndsWith("." + symbolName))
                 {
                     return false;
                 }

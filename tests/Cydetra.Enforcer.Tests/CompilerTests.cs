@@ -90,6 +90,20 @@ public class CompilerTests
         Assert.Equal(PolicyOutcome.Permit, (await Decide("r.root", Request(("role", "clerk")), policy)).Outcome);
     }
 
+    [Fact]
+    public async Task ADottedNameIsNotTakenFromANamespaceEndingInItsFirstPart()
+    {
+        const string policy = """
+            namespace t { attribute a { category = subjectCat id = "ta" type = string } }
+            namespace xt {
+                attribute a { category = subjectCat id = "xa" type = string }
+                policy root { apply firstApplicable rule { permit condition t.a == "y" } }
+            }
+            """;
+
+        Assert.Equal(PolicyOutcome.Permit, (await Decide("xt.root", Request(("ta", "y")), policy)).Outcome);
+    }
+
     [Theory]
     [InlineData("denyOverrides", "p d", PolicyOutcome.Deny)]
     [InlineData("permitOverrides", "d p", PolicyOutcome.Permit)]
@@ -229,6 +243,12 @@ public class CompileErrorTests
     [InlineData("obligation = \"urn:x:audit\"", "policy0.alfa:2:11 Syntax error in obligation name declaration: Unexpected input '='")]
     [InlineData("advice = \"urn:x:audit\"", "policy0.alfa:2:7 Syntax error in advice name declaration: Unexpected input '='")]
     [InlineData("category = \"urn:x:audit\"", "policy0.alfa:2:9 Syntax error in category name declaration: Unexpected input '='")]
+    [InlineData("attribute a { category = subjectCat type }", "policy0.alfa:2:41 Syntax error in attribute type assignment: Unexpected input '}'")]
+    [InlineData("attribute a { category = subjectCat type = Line. }", "policy0.alfa:2:10 Attribute declared without a type")]
+    [InlineData(Items + "let a : Line. = items", "policy0.alfa:4:8 Could not resolve type")]
+    [InlineData("let a. : integer = \"x\" + 1", "policy0.alfa:2:19 Operator + can not be applied to String and Integer")]
+    [InlineData("let a. : boolean = 1 == \"x\"", "policy0.alfa:2:19 Operator == can not be applied to Integer and String")]
+    [InlineData("namespace q. { }", "policy0.alfa:2:0 Missing namespace identifier")]
     public async Task CompileErrorsAreReportedWithTheirPosition(string body, string firstError)
     {
         var errors = await CompileErrors.Of("p.root", "namespace p {\n" + body + "\n}");
