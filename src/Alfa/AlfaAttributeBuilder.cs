@@ -39,6 +39,10 @@ class AlfaAttributeBuilder
         foreach (var item in SymbolTable.GetAll().OfType<AttributeSymbol>())
         {
             IdentifyNonUniqueAttributeIds(declaredAttributesByIdAndCategoryKey, item);
+        }
+
+        foreach (var item in SymbolTable.GetAll().OfType<AttributeSymbol>())
+        {
             // Short-circuit order matters: category lookup, and its reference and error, only
             // happen once the type token is recognised.
             if (TryGetAttributeType(item, out var valueType) && TryFindCategory(item, out var categoryReference) && !string.IsNullOrWhiteSpace(categoryReference.Value) &&
@@ -171,8 +175,7 @@ class AlfaAttributeBuilder
             {
                 foreach (var attributeSymbol in matchingAttributes.Value)
                 {
-                    // The key is shown as the id, so the message contains the category text twice.
-                    compilerServices.AddError(attributeSymbol.File, attributeSymbol.Start, attributeSymbol.End, $"Attribute is not unique. {attributeSymbol.FullyQualifiedName} has id '{matchingAttributes.Key}' and category '{attributeSymbol.CategoryName}'.  This combination is in use by other attributes.");
+                    compilerServices.AddError(attributeSymbol.File, attributeSymbol.Start, attributeSymbol.End, $"Attribute is not unique. {attributeSymbol.FullyQualifiedName} has id '{attributeSymbol.Id}' and category '{attributeSymbol.CategoryName}'.  This combination is in use by other attributes.");
                 }
             }
         }

@@ -27,8 +27,7 @@ class AlfaNamespaceTrackingListener : AlfaBaseListener
     }
 
     /// <summary>
-    /// Null or empty names push nothing, but the matching ExitNamespace still pops, so a nameless
-    /// namespace removes its parent's scope early.
+    /// Null or empty names push nothing, and the matching ExitNamespace pops nothing either.
     /// </summary>
     protected void PushNamespaceStack(string ns, bool isNamespaceDeclaration = false)
     {
@@ -89,7 +88,10 @@ class AlfaNamespaceTrackingListener : AlfaBaseListener
 
     public override void ExitNamespace(AlfaParser.NamespaceContext context)
     {
-        PopNamespaceStack();
+        if (!string.IsNullOrEmpty(context.namespaceIdentifierDeclaration()?.completeNamespaceIdentifierDeclaration()?.IDENTIFIER()?.GetText()))
+        {
+            PopNamespaceStack();
+        }
         base.ExitNamespace(context);
     }
 

@@ -648,6 +648,7 @@ namespace Cydetra.Enforcer.Alfa
                 if (matchingAttribute == null)
                 {
                     compilerServices.AddError(sourceFileName, identifier, $"No structured attributes declared of type {expressionSymbol.TypeDeclaration.Text}");
+                    return null;
                 }
 
                 using (state.PushElementLookup(new StructuredTypeNamedElementLookup(matchingAttribute, state.ElementLookup)))
