@@ -80,10 +80,10 @@ public class MaskingServiceTests
     }
 
     [Fact(Timeout = 10000)]
-    public async Task EachObjectIsWalkedByIdentityAndAGraphThatHoldsItselfEnds()
+    public async Task EachObjectIsWalkedByIdentityAndACollectionHoldingItsOwnerOrNullEnds()
     {
         var household = new Household { Branch = new Branch { Contact = new Contact { Id = 1, Phone = "555" } }, Primary = new Contact { Id = 1, Phone = "556" } };
-        household.Members = [household];
+        household.Members = [household, null];
 
         await Task.Run(() => new MaskingService().MaskObject(household, ["pii"], new NullEnforcerLogger()));
 

@@ -83,10 +83,10 @@ namespace Cydetra.Enforcer.Services.DataMasking
                     {
                         // Collection members are queued before the collection property itself may
                         // be replaced by a masked value.
-                        if (IsCollectionType(property.PropertyType) && current.NestingLevel <= MaxNestingLevel)
+                        if (IsCollectionType(property.PropertyType))
                         {
                             AddCollectionMembersForProcessing(currentPropertyValue, current.NestingLevel,
-                                objectsToProcess);
+                                objectsToProcess, processed);
                         }
 
                         if (ShouldMaskValue(property, categoriesToMask, currentPropertyValue, out object maskedValue))
@@ -138,11 +138,16 @@ namespace Cydetra.Enforcer.Services.DataMasking
         }
 
         private void AddCollectionMembersForProcessing(object collection, int currrentNestingLevel,
-            Stack<ObjectWithNesting> objectsToProcess)
+            Stack<ObjectWithNesting> objectsToProcess, HashSet<object> processed = null)
         {
             foreach (var member in (System.Collections.IEnumerable)collection)
             {
-                objectsToProcess.Push(new ObjectWithNesting(member, currrentNestingLevel + 1));
+                // Null members and members already walked are not queued, so a collection that
+                // holds its owner ends.
+                if (member != null && processed?.Contains(member) != true)
+                {
+                    objectsToProcess.Push(new ObjectWithNesting(member, currrentNestingLevel + 1));
+                }
             }
         }
 
