@@ -19,11 +19,9 @@ internal class AlfaCompilerFirstPassListener(
 {
     /// <summary>
     /// Token type id that the generated lexer assigns to an identifier, compared against Type on
-    /// the let expression's type token. It must match the grammar's token numbering, so
-    /// regenerating the parser with changed token order silently breaks the
-    /// singular-structured-type check.
+    /// the let expression's type token.
     /// </summary>
-    private const int StructuredTypeTokenType = 75;
+    private const int StructuredTypeTokenType = AlfaParser.IDENTIFIER;
 
     private readonly string sourceFileName = string.IsNullOrWhiteSpace(sourceFileName) ? throw new ArgumentException("Value cannot be null or whitespace.", nameof(sourceFileName)) : sourceFileName;
 

@@ -1,3 +1,5 @@
+using Alfa.Parser;
+
 namespace Cydetra.Enforcer.Alfa;
 
 /// <summary>
@@ -13,19 +15,19 @@ internal class ArithmeticFunctionIdentifier
     private static readonly Dictionary<int, FunctionSignatureMap> operatorFunctions = new Dictionary<int, FunctionSignatureMap>
                                                                                       {
                                                         {
-                                                            62,
+                                                            AlfaParser.OP_PLUS,
                                                             new AdditionFunctions()
                                                         },
                                                         {
-                                                            63,
+                                                            AlfaParser.OP_MINUS,
                                                             new SubtractionFunctions()
                                                         },
                                                         {
-                                                            64,
+                                                            AlfaParser.OP_TIMES,
                                                             new MultiplicationFunctions()
                                                         },
                                                         {
-                                                            65,
+                                                            AlfaParser.OP_DIV,
                                                             new DivisionFunctions()
                                                         }
                                                     };

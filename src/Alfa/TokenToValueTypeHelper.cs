@@ -1,12 +1,12 @@
 using System.Collections.Generic;
+using Alfa.Parser;
 using Antlr4.Runtime.Misc;
 using Cydetra.Enforcer.PolicyModels;
 
 namespace Cydetra.Enforcer.Alfa
 {
     /// <summary>
-    /// Maps parser token ids for type keywords to policy value types; the ids must match the
-    /// generated parser.
+    /// Maps parser token ids for type keywords to policy value types.
     /// </summary>
     internal static class TokenToValueTypeHelper
     {
@@ -17,16 +17,16 @@ namespace Cydetra.Enforcer.Alfa
 
         internal static IReadOnlyDictionary<int, PolicyValueType> TokenToValuePairs = new Dictionary<int, PolicyValueType>
             {
-                { 34, PolicyValueType.Boolean },
-                { 36, PolicyValueType.Double },
-                { 33, PolicyValueType.String },
-                { 35, PolicyValueType.Integer },
-                { 38, PolicyValueType.Date },
-                { 37, PolicyValueType.DateTime },
-                { 39, PolicyValueType.Time },
-                { 40, PolicyValueType.Duration },
-                { 41, PolicyValueType.Money },
-                { 75, PolicyValueType.Structured },
+                { AlfaParser.BOOLEAN, PolicyValueType.Boolean },
+                { AlfaParser.DOUBLE, PolicyValueType.Double },
+                { AlfaParser.STRING, PolicyValueType.String },
+                { AlfaParser.INTEGER, PolicyValueType.Integer },
+                { AlfaParser.DATE, PolicyValueType.Date },
+                { AlfaParser.DATETIME, PolicyValueType.DateTime },
+                { AlfaParser.TIME, PolicyValueType.Time },
+                { AlfaParser.DURATION, PolicyValueType.Duration },
+                { AlfaParser.MONEY, PolicyValueType.Money },
+                { AlfaParser.IDENTIFIER, PolicyValueType.Structured },
             };
     }
 }
