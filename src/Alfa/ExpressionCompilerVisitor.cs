@@ -18,7 +18,7 @@ namespace Cydetra.Enforcer.Alfa
 {
     internal class ExpressionCompilerVisitor : AlfaBaseVisitor<Expression>
     {
-        private static readonly ConstantExpression isAlwaysTrue = Expression.Constant(true);
+        private static readonly ConstantExpression trueConstant = Expression.Constant(true);
         private static readonly MethodInfo WhereMethodCall = 
             typeof(ExpressionCompilerVisitor).GetMethod(nameof(FilterStructuredAttributes), BindingFlags.Static | BindingFlags.NonPublic);
 
@@ -171,7 +171,7 @@ namespace Cydetra.Enforcer.Alfa
             {
                 // Boolean functions that return a bag are treated in the same way as boolean
                 // attributes, compared against true.
-                result = GenericAsynchronousBinaryOperator(result, isAlwaysTrue, AsyncEquals);
+                result = GenericAsynchronousBinaryOperator(result, trueConstant, AsyncEquals);
             }
             return result;
         }
@@ -192,7 +192,7 @@ namespace Cydetra.Enforcer.Alfa
 
             // all() yields an AllAttributeBag, and its comparison against true reduces the bag to
             // one boolean.
-            return GenericAsynchronousBinaryOperator(visitedResult, isAlwaysTrue, AsyncEquals);
+            return GenericAsynchronousBinaryOperator(visitedResult, trueConstant, AsyncEquals);
         }
 
         public override Expression VisitBooleanExpression(AlfaParser.BooleanExpressionContext context)
@@ -296,7 +296,7 @@ namespace Cydetra.Enforcer.Alfa
             
             // A bag of booleans is tested with "== true" so that it reduces to a single Task<bool>
             // for the surrounding condition.
-            return GenericAsynchronousBinaryOperator(resolve, isAlwaysTrue, AsyncEquals);
+            return GenericAsynchronousBinaryOperator(resolve, trueConstant, AsyncEquals);
         }
 
         private Expression CompileConditionIdentifierReference(AlfaParser.BooleanExpressionIdentifierReferenceContext context, ConditionSymbol symbol)
@@ -356,11 +356,11 @@ namespace Cydetra.Enforcer.Alfa
             // the child is a structured attribute, and therefore we can apply the MustBePresent check
             if (context.MUSTBEPRESENT() != null && expr != null)
             {
-                var petType = expr.Type.GetUnderlyingType();
+                var underlyingType = expr.Type.GetUnderlyingType();
                 string attributeName = context.attributeIdentifierReference().completeAttributeIdentifierReference().IDENTIFIER().GetText();
                 state.ElementLookup.TryFindAttribute(attributeName, out var attribute);
                 
-                expr = Expression.Call(MustBePresent.MakeGenericMethod(petType), Expression.Constant(attribute), expr);
+                expr = Expression.Call(MustBePresent.MakeGenericMethod(underlyingType), Expression.Constant(attribute), expr);
             }
             return expr;
         }
@@ -411,16 +411,16 @@ namespace Cydetra.Enforcer.Alfa
                     return null;
                 }
 
-                var b1 = VisitBooleanExpression(filter);
-                if (b1 == null)
+                var filterExpression = VisitBooleanExpression(filter);
+                if (filterExpression == null)
                 {
                     return null;
                 }
 
                 // The filter lambda must return Task<bool>, so a synchronous filter such as a
                 // constant comparison is wrapped.
-                b1 = MakeAsync(b1);
-                condition = Expression.Lambda<Func<PolicyEvaluationContext, Task<bool>>>(b1, evaluationContextParameter);
+                filterExpression = MakeAsync(filterExpression);
+                condition = Expression.Lambda<Func<PolicyEvaluationContext, Task<bool>>>(filterExpression, evaluationContextParameter);
                 attributeResolver = Expression.Call(null, WhereMethodCall, evaluationContextParameter, attributeResolver, condition);
             }
 
@@ -479,14 +479,14 @@ namespace Cydetra.Enforcer.Alfa
                 {
                     using (state.PushElementLookup(new StructuredTypeNamedElementLookup(matchingAttribute, state.ElementLookup)))
                     {
-                        var b1 = VisitBooleanExpression(filter);
-                        if (b1 == null)
+                        var filterExpression = VisitBooleanExpression(filter);
+                        if (filterExpression == null)
                         {
                             return null;
                         }
 
-                        b1 = MakeAsync(b1);
-                        var condition = Expression.Lambda<Func<PolicyEvaluationContext, Task<bool>>>(b1, evaluationContextParameter);
+                        filterExpression = MakeAsync(filterExpression);
+                        var condition = Expression.Lambda<Func<PolicyEvaluationContext, Task<bool>>>(filterExpression, evaluationContextParameter);
                         expression = Expression.Call(null, WhereMethodCall, evaluationContextParameter, expression, condition);
                     }
                 }
@@ -544,8 +544,8 @@ namespace Cydetra.Enforcer.Alfa
 
                 // A decorated copy of the context is made for each item, so the outer context
                 // keeps its own resolver once the loop ends.
-                var evaluationContext1 = evaluationContext.WithDecoratedAttributeResolver(propertyAttributeResolver);
-                if (await condition(evaluationContext1).ConfigureAwait(false))
+                var itemContext = evaluationContext.WithDecoratedAttributeResolver(propertyAttributeResolver);
+                if (await condition(itemContext).ConfigureAwait(false))
                 {
                     filtered.Add(attr);
                 }
@@ -578,9 +578,9 @@ namespace Cydetra.Enforcer.Alfa
                         .GetMethod(nameof(ResolveStructuredAttributePropertyBag), BindingFlags.Static | BindingFlags.NonPublic)
                         ?.MakeGenericMethod(fieldType);
 
-                    var all = Expression.Call(null, method, parentResolve, Expression.Constant(fieldAttribute.Name));
+                    var fieldValues = Expression.Call(null, method, parentResolve, Expression.Constant(fieldAttribute.Name));
                     AddSymbolReference(fieldAttribute, identifier);
-                    return all;
+                    return fieldValues;
                 }
             }
 
@@ -653,14 +653,14 @@ namespace Cydetra.Enforcer.Alfa
 
                 using (state.PushElementLookup(new StructuredTypeNamedElementLookup(matchingAttribute, state.ElementLookup)))
                 {
-                    var b1 = VisitBooleanExpression(filter);
-                    if (b1 == null)
+                    var filterExpression = VisitBooleanExpression(filter);
+                    if (filterExpression == null)
                     {
                         return null;
                     }
 
-                    b1 = MakeAsync(b1);
-                    var condition = Expression.Lambda<Func<PolicyEvaluationContext, Task<bool>>>(b1, evaluationContextParameter);
+                    filterExpression = MakeAsync(filterExpression);
+                    var condition = Expression.Lambda<Func<PolicyEvaluationContext, Task<bool>>>(filterExpression, evaluationContextParameter);
                     return Expression.Call(null, WhereMethodCall, evaluationContextParameter, expression, condition);
                 }
             }
@@ -690,14 +690,14 @@ namespace Cydetra.Enforcer.Alfa
                     return null;
                 }
 
-                var b1 = VisitBooleanExpression(filter);
-                if (b1 == null)
+                var filterExpression = VisitBooleanExpression(filter);
+                if (filterExpression == null)
                 {
                     return null;
                 }
 
-                b1 = MakeAsync(b1);
-                var condition = Expression.Lambda<Func<PolicyEvaluationContext, Task<bool>>>(b1, evaluationContextParameter);
+                filterExpression = MakeAsync(filterExpression);
+                var condition = Expression.Lambda<Func<PolicyEvaluationContext, Task<bool>>>(filterExpression, evaluationContextParameter);
                 wherecall = Expression.Call(null, WhereMethodCall, evaluationContextParameter, attributeResolver, condition);
             }
 
@@ -837,8 +837,8 @@ namespace Cydetra.Enforcer.Alfa
         private static MethodCallExpression CompileSynchronousStringIgnoreCaseExpression(Expression lhs, Expression rhs)
         {
             var methodInfo = typeof(string).GetMethod(nameof(string.Equals), [typeof(string), typeof(string), typeof(StringComparison)])!;
-            var arg0 = Expression.Constant(StringComparison.CurrentCultureIgnoreCase);
-            return Expression.Call(null, methodInfo, lhs, rhs, arg0);
+            var comparisonType = Expression.Constant(StringComparison.CurrentCultureIgnoreCase);
+            return Expression.Call(null, methodInfo, lhs, rhs, comparisonType);
         }
 
         private Expression CompileUnaryArithmeticOperator(Expression expr, AlfaParser.UnaryExpressionContext context)
@@ -1065,24 +1065,24 @@ namespace Cydetra.Enforcer.Alfa
 
             function.AddReference(sourceFileName, functionIdentifier.Symbol.StartPosition(), functionIdentifier.Symbol.EndPosition(), sourceSymbol);
 
-            if (!function.TryFindSignature(functionArguments, out var functionSignature1))
+            if (!function.TryFindSignature(functionArguments, out var functionSignature))
             {
                 compilerServices.AddError(sourceFileName, context, $"No function mapping defined for {functionName}({functionArgumentsValues})");
                 return null;
             }
-            functionSignature1.ReferencesToThis.Add(new SymbolReference(function.Name, function.NamespaceInfo.Namespace, function.FullyQualifiedName, sourceFileName, context.Start.StartPosition(), context.Stop.EndPosition(), function as Symbol, sourceSymbol));
+            functionSignature.ReferencesToThis.Add(new SymbolReference(function.Name, function.NamespaceInfo.Namespace, function.FullyQualifiedName, sourceFileName, context.Start.StartPosition(), context.Stop.EndPosition(), function as Symbol, sourceSymbol));
 
             // If binding fails, the call is still compiled to return the default of the
             // signature's return type, wrapped as a collection when the signature returns a bag.
             // The error is reported only outside the language server, so editor analysis can carry
             // on without a diagnostic.
-            var bindResult = compilerServices.BindFunction(function.Id, functionSignature1);
+            var bindResult = compilerServices.BindFunction(function.Id, functionSignature);
             if (!bindResult.Success)
             {
                 var detailedMessage = $"{functionName}({functionArgumentsValues}) is not bindable {bindResult.ErrorMessage}";
                 compilerServices.AddNonLanguageServerError(sourceFileName, context, detailedMessage);
-                var returnType = PolicyValueMapper.FromPolicyValueType(functionSignature1.ReturnType.ValueType);
-                if (functionSignature1.ReturnType.ArgumentType == FunctionArgumentType.BagOf)
+                var returnType = PolicyValueMapper.FromPolicyValueType(functionSignature.ReturnType.ValueType);
+                if (functionSignature.ReturnType.ArgumentType == FunctionArgumentType.BagOf)
                 {
                     returnType = typeof(IReadOnlyCollection<>).MakeGenericType(returnType);
                 }
@@ -1090,7 +1090,7 @@ namespace Cydetra.Enforcer.Alfa
                 return Expression.Call(null, methodInfo, Expression.Default(returnType)) ;
             }
 
-            argumentValues = ApplyImplicitToBag(functionSignature1, argumentValues);
+            argumentValues = ApplyImplicitToBag(functionSignature, argumentValues);
 
             var expression = AsyncWrappedFunction(bindResult.Method, argumentValues);
             // Functions that return a collection are turned back into an AttributeBag. This lets
@@ -1305,14 +1305,14 @@ namespace Cydetra.Enforcer.Alfa
 
         public override Expression VisitUnaryExpression(AlfaParser.UnaryExpressionContext context)
         {
-            var visitChild = Visit(context.children[1]);
-            if (visitChild != null)
+            var operand = Visit(context.children[1]);
+            if (operand != null)
             {
-                if (!ValidateUnaryExpression(visitChild, context))
+                if (!ValidateUnaryExpression(operand, context))
                 {
                     return null;
                 }
-                return CompileUnaryArithmeticOperator(visitChild, context);
+                return CompileUnaryArithmeticOperator(operand, context);
             }
 
             return null;
@@ -1343,13 +1343,13 @@ namespace Cydetra.Enforcer.Alfa
         {
             var functionArguments = MapExpressionArgumentsToFunctionArguments(new Expression[] { lhs, rhs });
 
-            if (!state.ElementLookup.TryFindFunction("IsEqualIgnoreCase", out var function) || !function.TryFindSignature(functionArguments, out var functionSignature1))
+            if (!state.ElementLookup.TryFindFunction("IsEqualIgnoreCase", out var function) || !function.TryFindSignature(functionArguments, out var functionSignature))
             {
                 compilerServices.AddError(sourceFileName, op, "No string ignore case comparison found with matching signature");
                 return null;
             }
 
-            var bindResult = compilerServices.BindFunction(function.Id, functionSignature1);
+            var bindResult = compilerServices.BindFunction(function.Id, functionSignature);
             return AsyncWrappedFunction(bindResult.Method, [lhs, rhs]);
         }
 
@@ -1394,10 +1394,10 @@ namespace Cydetra.Enforcer.Alfa
         private Expression ResolveAttributeExpression(PolicyAttribute attribute, string resolveMethodName)
         {
             var attributeType = attribute.RuntimeType;
-            var createAttributesArrayMethodInfo = GetType()
+            var resolveMethod = GetType()
                 .GetMethod(resolveMethodName, BindingFlags.Static | BindingFlags.NonPublic)
                 .MakeGenericMethod(attributeType);
-            return Expression.Call(null, createAttributesArrayMethodInfo, evaluationContextParameter, Expression.Constant(attribute), cancellationTokenParameter);
+            return Expression.Call(null, resolveMethod, evaluationContextParameter, Expression.Constant(attribute), cancellationTokenParameter);
         }
 
         private static async Task<AttributeBag<T>> ResolveToAttributeBag<T>(PolicyEvaluationContext context, PolicyAttribute attribute, CancellationToken ct)
