@@ -198,7 +198,6 @@ namespace Cydetra.Enforcer.Alfa
 
         public override void ExitPolicy(global::Alfa.Parser.AlfaParser.PolicyContext context)
         {
-            var context2 = CurrentContext;
             var policy = state.ElementsUnderConstruction.Policies[CurrentIdentifierPath];
 
             // The compiled policy is stored on the placeholder, not in place of it. Holders of the
@@ -207,7 +206,7 @@ namespace Cydetra.Enforcer.Alfa
             {
                 try
                 {
-                    undefined.CompiledPolicy = context2.Builder.ToAuthorizationPolicy();
+                    undefined.CompiledPolicy = CurrentContext.Builder.ToAuthorizationPolicy();
                 }
                 catch (OasisPolicyBuilderException ex)
                 {
@@ -282,7 +281,6 @@ namespace Cydetra.Enforcer.Alfa
 
         public override void ExitPolicyset(global::Alfa.Parser.AlfaParser.PolicysetContext context)
         {
-            var context2 = CurrentContext;
             var policy = state.ElementsUnderConstruction.Policies[CurrentIdentifierPath];
 
             if (policy is OasisUndefinedAuthorizationPolicy undefined)
@@ -290,7 +288,7 @@ namespace Cydetra.Enforcer.Alfa
                 // As in ExitPolicy, a builder exception is turned into a compiler error.
                 try
                 {
-                    undefined.CompiledPolicy = context2.Builder.ToAuthorizationPolicy();
+                    undefined.CompiledPolicy = CurrentContext.Builder.ToAuthorizationPolicy();
                 }
                 catch (OasisPolicyBuilderException ex)
                 {

@@ -39,7 +39,6 @@ internal class EmbeddedResourceInternalSourceProvider : IInternalSourceProvider
         // The name comes from GetManifestResourceNames on the same assembly, so the stream is
         // assumed to exist.
         using var reader = new StreamReader(assembly.GetManifestResourceStream(name)!);
-        var result = reader.ReadToEnd();
-        return result;
+        return reader.ReadToEnd();
     }
 }

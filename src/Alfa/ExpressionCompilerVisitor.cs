@@ -1196,8 +1196,7 @@ namespace Cydetra.Enforcer.Alfa
                 type = typeof(IReadOnlyCollection<>).MakeGenericType(type);
                 Expression listExpression = Expression.NewArrayInit(typeof(Task<>).MakeGenericType(type), backwardsParams.ToArray());
                 expressions.Add(listExpression);
-                asynchronousArguments = expressions.ToArray();
-                return asynchronousArguments;
+                return expressions.ToArray();
             }
 
             Expression newArrayExpression = Expression.NewArrayInit(typeof(Task<>).MakeGenericType(type), backwardsParams.ToArray());
@@ -1206,8 +1205,7 @@ namespace Cydetra.Enforcer.Alfa
             var call = Expression.Call(null, method, newArrayExpression);
             expressions.Add(call);
 
-            asynchronousArguments = expressions.ToArray();
-            return asynchronousArguments;
+            return expressions.ToArray();
 
         }
 
@@ -1217,8 +1215,7 @@ namespace Cydetra.Enforcer.Alfa
         /// </summary>
         private static async Task<T[]> ReduceArgs<T>(Task<T>[] args)
         {
-            var resolvedTasks = await Task.WhenAll(args).ConfigureAwait(false);
-            return resolvedTasks;
+            return await Task.WhenAll(args).ConfigureAwait(false);
         }
 
         private static Expression[] MakeAllAsync(params Expression[] argumentValues) => argumentValues.Select(MakeAsync).ToArray();
