@@ -16,39 +16,35 @@ class AlfaCompilerServicesForLanguageServer : IAlfaCompilerServices
 {
     private readonly IAlfaCompilerServices compilerServices;
 
-    /// <summary>
-    /// The casts pick a particular interface's overload, since the wrapped instance exposes several
-    /// AddError and AddWarning signatures with the same arguments.
-    /// </summary>
     public Task AddError(string sourceFile, SourcePosition startLocation, SourcePosition endLocation, string reason)
-        => ((IAuthorizationPolicyCompilerServices)compilerServices).AddError(sourceFile, startLocation, endLocation, reason);
+        => compilerServices.AddError(sourceFile, startLocation, endLocation, reason);
 
     public Task AddWarning(string sourceFile, SourcePosition startLocation, SourcePosition endLocation, string reason)
-        => ((IAuthorizationPolicyCompilerServices)compilerServices).AddWarning(sourceFile, startLocation, endLocation, reason);
+        => compilerServices.AddWarning(sourceFile, startLocation, endLocation, reason);
 
     public BindResult BindFunction(string identifier, FunctionSignature signature) => compilerServices.BindFunction(identifier, signature);
 
     /// <summary>
-    /// Token, node and context overloads go through the first-pass interface so the wrapped
-    /// services convert the positions themselves.
+    /// Token, node and context overloads are passed on as they are, so the wrapped services
+    /// convert the positions themselves.
     /// </summary>
     public Task AddError(string sourceFile, IToken token, string message)
-        => ((IFirstPassAlfaCompilerServices)compilerServices).AddError(sourceFile, token, message);
+        => compilerServices.AddError(sourceFile, token, message);
 
     public Task AddWarning(string sourceFile, IToken token, string message)
-        => ((IFirstPassAlfaCompilerServices)compilerServices).AddWarning(sourceFile, token, message);
+        => compilerServices.AddWarning(sourceFile, token, message);
 
     public Task AddError(string sourceFile, ITerminalNode node, string message)
-        => ((IFirstPassAlfaCompilerServices)compilerServices).AddError(sourceFile, node, message);
+        => compilerServices.AddError(sourceFile, node, message);
 
     public Task AddWarning(string sourceFile, ITerminalNode node, string message)
-        => ((IFirstPassAlfaCompilerServices)compilerServices).AddWarning(sourceFile, node, message);
+        => compilerServices.AddWarning(sourceFile, node, message);
 
     public Task AddError(string sourceFile, ParserRuleContext ctx, string message)
-        => ((IFirstPassAlfaCompilerServices)compilerServices).AddError(sourceFile, ctx, message);
+        => compilerServices.AddError(sourceFile, ctx, message);
 
     public Task AddWarning(string sourceFile, ParserRuleContext ctx, string message)
-        => ((IFirstPassAlfaCompilerServices)compilerServices).AddWarning(sourceFile, ctx, message);
+        => compilerServices.AddWarning(sourceFile, ctx, message);
 
     public void AddNonLanguageServerError(string sourceFile, ParserRuleContext context, string errorMessage)
     {

@@ -113,11 +113,11 @@ namespace Cydetra.Enforcer.Alfa
             var ruleEffectContext = context.ruleEffect();
             if (ruleEffectContext is null || ruleEffectContext.Length == 0)
             {
-                ((IFirstPassAlfaCompilerServices)compilerServices).AddError(sourceFileName, context, "Rule has a missing outcome. Expected 'permit' or 'deny'");
+                compilerServices.AddError(sourceFileName, context, "Rule has a missing outcome. Expected 'permit' or 'deny'");
             }
             else if (ruleEffectContext.Length > 1)
             {
-                ((IFirstPassAlfaCompilerServices)compilerServices).AddError(sourceFileName, context, "Rule has multiple outcomes. Expected a single 'permit' or 'deny'");
+                compilerServices.AddError(sourceFileName, context, "Rule has multiple outcomes. Expected a single 'permit' or 'deny'");
             }
 
             var conditionContext = context.permitDenyRuleCondition();
@@ -126,7 +126,7 @@ namespace Cydetra.Enforcer.Alfa
                 // log repeated conditions in types
                 foreach (var repeatedCondition in conditionContext)
                 {
-                    ((IFirstPassAlfaCompilerServices)compilerServices).AddError(sourceFileName, repeatedCondition, "Rule has multiple conditions. Expected 0 or 1 condition statements");
+                    compilerServices.AddError(sourceFileName, repeatedCondition, "Rule has multiple conditions. Expected 0 or 1 condition statements");
                 }
             }
 
@@ -135,7 +135,7 @@ namespace Cydetra.Enforcer.Alfa
             {
                 foreach (var repeatedTarget in targetContext)
                 {
-                    ((IFirstPassAlfaCompilerServices)compilerServices).AddError(sourceFileName, repeatedTarget, "Rule has multiple targets. Expected 0 or 1 target statements'");
+                    compilerServices.AddError(sourceFileName, repeatedTarget, "Rule has multiple targets. Expected 0 or 1 target statements'");
                 }
             }
         }
