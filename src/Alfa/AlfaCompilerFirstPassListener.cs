@@ -460,9 +460,9 @@ internal class AlfaCompilerFirstPassListener(
         {
             return;
         }
-        var obligationIdentifier = context.adviceIdentifierDeclaration().completeAdviceIdentifierDeclaration().IDENTIFIER().GetText();
-        var nameOfObligation = context.LITERAL_STRING().GetText().TrimQuotes();
-        var symbol = new AdviceSymbol(obligationIdentifier, NamespaceInfo(), context.adviceIdentifierDeclaration().completeAdviceIdentifierDeclaration().IDENTIFIER().Symbol, nameOfObligation, sourceFileName, isUserCode);
+        var adviceIdentifier = context.adviceIdentifierDeclaration().completeAdviceIdentifierDeclaration().IDENTIFIER().GetText();
+        var nameOfAdvice = context.LITERAL_STRING().GetText().TrimQuotes();
+        var symbol = new AdviceSymbol(adviceIdentifier, NamespaceInfo(), context.adviceIdentifierDeclaration().completeAdviceIdentifierDeclaration().IDENTIFIER().Symbol, nameOfAdvice, sourceFileName, isUserCode);
         symbol.AddNamespaceImports(CurrentNamespaceImports);
         SymbolTable.Add(symbol);
 
@@ -820,7 +820,7 @@ internal class AlfaCompilerFirstPassListener(
             isBag = true;
             // The name text may be empty when neither reference form produced a token. The range
             // still comes from the reference node.
-            typeDeclaration = typeDeclaration = new LetExpressionTypeDeclaration(typeToken?.Text ?? string.Empty, context.bagOfStructuredType().structuredTypeIdentifierReference().Start.StartPosition(), context.bagOfStructuredType().structuredTypeIdentifierReference().Stop.EndPosition());
+            typeDeclaration = new LetExpressionTypeDeclaration(typeToken?.Text ?? string.Empty, context.bagOfStructuredType().structuredTypeIdentifierReference().Start.StartPosition(), context.bagOfStructuredType().structuredTypeIdentifierReference().Stop.EndPosition());
         }
     }
 
