@@ -59,12 +59,12 @@ class AlfaAttributeBuilder
                     // The cast assumes every Structured-typed attribute symbol is a
                     // StructuredAttributeSymbol.
                     var structuredAttribute = (StructuredAttributeSymbol) item;
-                    if (!TryFindStructuredType(structuredAttribute, item, out var astructureType))
+                    if (!TryFindStructuredType(structuredAttribute, item, out var structuredType))
                         continue;
 
                     // The resolved type is stored on the symbol as well as on the built attribute.
-                    structuredAttribute.TypeSymbol = astructureType;
-                    attr = new AlfaPolicyStructuredAttribute(item.Id, astructureType.Fields, categoryReference.Value, item.FullyQualifiedName) { TypeSymbol = astructureType };
+                    structuredAttribute.TypeSymbol = structuredType;
+                    attr = new AlfaPolicyStructuredAttribute(item.Id, structuredType.Fields, categoryReference.Value, item.FullyQualifiedName) { TypeSymbol = structuredType };
                 }
                 else
                 {
@@ -102,8 +102,8 @@ class AlfaAttributeBuilder
         }
         if (categories.Length > 1)
         {
-            var foundPolicySetNames = string.Join(", ", categories.Select(ps => ps.FullyQualifiedName));
-            compilerServices.AddError(attributeSymbol.File, attributeSymbol.Start, attributeSymbol.End, $"Ambiguous category reference {attributeSymbol.CategoryName}, multiple matches found: {foundPolicySetNames}");
+            var categoryNames = string.Join(", ", categories.Select(c => c.FullyQualifiedName));
+            compilerServices.AddError(attributeSymbol.File, attributeSymbol.Start, attributeSymbol.End, $"Ambiguous category reference {attributeSymbol.CategoryName}, multiple matches found: {categoryNames}");
             return false;
         }
         categorySymbol = categories.Single();

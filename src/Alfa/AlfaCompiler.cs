@@ -119,9 +119,9 @@ namespace Cydetra.Enforcer.Alfa
             return new AlfaCompilerServicesDecorator(compilerServices);
         }
 
-        private ICompilerStepFactory CreateCompilerStepFactory(IAlfaCompilerServices acs, AlfaCompilerState state)
+        private ICompilerStepFactory CreateCompilerStepFactory(IAlfaCompilerServices alfaCompilerServices, AlfaCompilerState state)
         {
-            return new CompilerStepFactory(acs, builderFactory, state);
+            return new CompilerStepFactory(alfaCompilerServices, builderFactory, state);
         }
 
         protected virtual AlfaParser CreateParser(ICharStream inputStream, AlfaSyntaxErrorListener errorListener)
@@ -176,8 +176,8 @@ namespace Cydetra.Enforcer.Alfa
             foreach (var tree in state.FileParseTrees)
             {
                 token.ThrowIfCancellationRequested();
-                var compiledPolicy = SecondPass(tree.Key, tree.Value.Tree, alfaCompilerServices, state); // Pass 2
-                policies.AddRange(compiledPolicy);
+                var compiledPolicies = SecondPass(tree.Key, tree.Value.Tree, alfaCompilerServices, state); // Pass 2
+                policies.AddRange(compiledPolicies);
             }
 
             // Cycle detection runs after pass 2, so the policies are still returned when cycles
@@ -246,9 +246,9 @@ namespace Cydetra.Enforcer.Alfa
             AlfaCompilerState state)
         {
             var walker = ParseTreeWalker.Default;
-            var checkStepListener = new AlfaCompilerSecondPassListener(builderFactory, compilerServices, state, sourceFileName);
-            walker.Walk(checkStepListener, parseTree);
-            return checkStepListener.Policies;
+            var listener = new AlfaCompilerSecondPassListener(builderFactory, compilerServices, state, sourceFileName);
+            walker.Walk(listener, parseTree);
+            return listener.Policies;
         }
     }
 

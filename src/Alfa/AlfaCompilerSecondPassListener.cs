@@ -615,8 +615,8 @@ namespace Cydetra.Enforcer.Alfa
             Symbol[] matches = state.SymbolTable.Find(ruleName, CurrentContext.NamespaceInfo()).ToArray();
             // A rule of the referencing namespace wins over same-named rules of imported or parent
             // namespaces.
-            var local = matches.Where(m => m.NamespaceInfo.Namespace == CurrentContext.CurrentNamespace).ToArray();
-            if (local.Length == 1) matches = local;
+            var localMatches = matches.Where(m => m.NamespaceInfo.Namespace == CurrentContext.CurrentNamespace).ToArray();
+            if (localMatches.Length == 1) matches = localMatches;
             if (matches.Length == 0)
             {
                 compilerServices.AddError(sourceFileName, context, $"Rule named '{ruleName}' could not be found");

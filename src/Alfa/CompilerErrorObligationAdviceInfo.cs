@@ -14,7 +14,7 @@ class CompilerErrorObligationAdviceInfo : ObligationAdviceInfo
     public CompilerErrorObligationAdviceInfo(PolicyRuleEffect applyWhen)
         : base($"<>{Guid.NewGuid():N}",
             applyWhen,
-            (PolicyEvaluationContext resolver, CancellationToken token) =>
+            (PolicyEvaluationContext context, CancellationToken token) =>
                 throw new AlfaCompilerException("Obligation or advice could not be resolved at compile time"))
     {
     }
