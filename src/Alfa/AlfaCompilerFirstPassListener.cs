@@ -19,11 +19,9 @@ internal class AlfaCompilerFirstPassListener(
 {
     /// <summary>
     /// Token type id that the generated lexer assigns to an identifier, compared against Type on
-    /// the let expression's type token. It must match the grammar's token numbering, so
-    /// regenerating the parser with changed token order silently breaks the
-    /// singular-structured-type check.
+    /// the let expression's type token.
     /// </summary>
-    private const int StructuredTypeTokenType = 75;
+    private const int StructuredTypeTokenType = AlfaParser.IDENTIFIER;
 
     private readonly string sourceFileName = string.IsNullOrWhiteSpace(sourceFileName) ? throw new ArgumentException("Value cannot be null or whitespace.", nameof(sourceFileName)) : sourceFileName;
 
@@ -462,9 +460,9 @@ internal class AlfaCompilerFirstPassListener(
         {
             return;
         }
-        var obligationIdentifier = context.adviceIdentifierDeclaration().completeAdviceIdentifierDeclaration().IDENTIFIER().GetText();
-        var nameOfObligation = context.LITERAL_STRING().GetText().TrimQuotes();
-        var symbol = new AdviceSymbol(obligationIdentifier, NamespaceInfo(), context.adviceIdentifierDeclaration().completeAdviceIdentifierDeclaration().IDENTIFIER().Symbol, nameOfObligation, sourceFileName, isUserCode);
+        var adviceIdentifier = context.adviceIdentifierDeclaration().completeAdviceIdentifierDeclaration().IDENTIFIER().GetText();
+        var nameOfAdvice = context.LITERAL_STRING().GetText().TrimQuotes();
+        var symbol = new AdviceSymbol(adviceIdentifier, NamespaceInfo(), context.adviceIdentifierDeclaration().completeAdviceIdentifierDeclaration().IDENTIFIER().Symbol, nameOfAdvice, sourceFileName, isUserCode);
         symbol.AddNamespaceImports(CurrentNamespaceImports);
         SymbolTable.Add(symbol);
 
@@ -822,7 +820,7 @@ internal class AlfaCompilerFirstPassListener(
             isBag = true;
             // The name text may be empty when neither reference form produced a token. The range
             // still comes from the reference node.
-            typeDeclaration = typeDeclaration = new LetExpressionTypeDeclaration(typeToken?.Text ?? string.Empty, context.bagOfStructuredType().structuredTypeIdentifierReference().Start.StartPosition(), context.bagOfStructuredType().structuredTypeIdentifierReference().Stop.EndPosition());
+            typeDeclaration = new LetExpressionTypeDeclaration(typeToken?.Text ?? string.Empty, context.bagOfStructuredType().structuredTypeIdentifierReference().Start.StartPosition(), context.bagOfStructuredType().structuredTypeIdentifierReference().Stop.EndPosition());
         }
     }
 
