@@ -62,7 +62,7 @@ internal class PolicyAttributeValueCollectionCompiler : IPolicyAttributeValueCol
             await Task.WhenAll(assignmentFunctions.Select(af => af(ctx, ct))).ConfigureAwait(false);
     }
 
-    private Task<PolicyAttributeValue[]> ThrowIndeterminateException(PolicyEvaluationContext arg, CancellationToken arg2)
+    private Task<PolicyAttributeValue[]> ThrowIndeterminateException(PolicyEvaluationContext context, CancellationToken cancellationToken)
     {
         throw new IndeterminateException("Attribute assignment failed");
     }
