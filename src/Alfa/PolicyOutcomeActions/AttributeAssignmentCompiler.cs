@@ -57,7 +57,7 @@ namespace Cydetra.Enforcer.Alfa.PolicyOutcomeActions
             // On errors the method returns null after reporting, so callers must check for null.
             if (!state.ElementLookup.TryFindAttribute(attributeFullName, out var attribute))
             {
-                ((IFirstPassAlfaCompilerServices)compilerServices).AddError(sourceFileName, context, "Unknown attribute " + attributeFullName);
+                compilerServices.AddError(sourceFileName, context, "Unknown attribute " + attributeFullName);
                 return null!;
             }
 
@@ -70,7 +70,7 @@ namespace Cydetra.Enforcer.Alfa.PolicyOutcomeActions
             var bodyExpression = compilerVisitor.Visit(context);
             if (bodyExpression == null)
             {
-                ((IFirstPassAlfaCompilerServices)compilerServices).AddError(sourceFileName, context, $"Can't assign attribute {attributeFullName} of type {attribute.Type} illegal expression");
+                compilerServices.AddError(sourceFileName, context, $"Can't assign attribute {attributeFullName} of type {attribute.Type} illegal expression");
                 return null!;
             }
 
@@ -80,7 +80,7 @@ namespace Cydetra.Enforcer.Alfa.PolicyOutcomeActions
 
             if (assignmentValueType != attribute.RuntimeType)
             {
-                ((IFirstPassAlfaCompilerServices)compilerServices).AddError(sourceFileName, context, $"Can't assign attribute {attributeFullName} of type {attribute.Type} to a value of type {PolicyValueMapper.FromRuntimeType(assignmentValueType)}");
+                compilerServices.AddError(sourceFileName, context, $"Can't assign attribute {attributeFullName} of type {attribute.Type} to a value of type {PolicyValueMapper.FromRuntimeType(assignmentValueType)}");
                 return null!;
             }
 
@@ -118,16 +118,16 @@ namespace Cydetra.Enforcer.Alfa.PolicyOutcomeActions
             state.SymbolTable.FindFullyQualified(attribute.FullyQualifiedAlfaName)!.AddReference(sourceFileName, identifierNode.Symbol.StartPosition(), identifierNode.Symbol.EndPosition(), sourceSymbol!);
         }
 
-        private bool IsAttributeBag(Type assignmentValueType)
+        private bool IsAttributeBag(Type expressionType)
         {
             // Only a bag delivered as a Task counts here; a bare AttributeBag falls to the
             // single-value branch.
-            if (!assignmentValueType.IsAsyncResult())
+            if (!expressionType.IsAsyncResult())
             {
                 return false;
             }
 
-            var arguments = assignmentValueType.GetGenericArguments();
+            var arguments = expressionType.GetGenericArguments();
             return arguments[0].IsGenericType && arguments[0].GetGenericTypeDefinition() == typeof(AttributeBag<>);
         }
 
