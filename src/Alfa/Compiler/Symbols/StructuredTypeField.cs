@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
 using System.Text;
 using Antlr4.Runtime;
 using Cydetra.Enforcer.PAP;
@@ -65,11 +63,9 @@ namespace Cydetra.Enforcer.Alfa.Compiler.Symbols
 
         public void AddReference(string file, SourcePosition start, SourcePosition end, Symbol sourceSymbol)
         {
-            var namespaceToTest = this.NamespaceInfo.Namespace;
-
             // Records a reference from sourceSymbol; the set keeps only one copy of references it
             // considers equal.
-            ReferencesToThis.Add(new SymbolReference(Name, namespaceToTest, FullyQualifiedName, file, start, end, this, sourceSymbol));
+            ReferencesToThis.Add(new SymbolReference(Name, NamespaceInfo.Namespace, FullyQualifiedName, file, start, end, this, sourceSymbol));
         }
 
         public void Accept(ISymbolVisitor symbolVisitor)

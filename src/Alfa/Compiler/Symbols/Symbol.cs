@@ -54,10 +54,8 @@ namespace Cydetra.Enforcer.Alfa.Compiler.Symbols
 
         public void AddReference(string file, SourcePosition start, SourcePosition end, Symbol sourceSymbol)
         {
-            var namespaceToTest = this.NamespaceInfo.Namespace;
-
             // The reference stores this symbol's namespace as it is at the time of the call.
-            ReferencesToThis.Add(new SymbolReference(Name, namespaceToTest, FullyQualifiedName, file, start, end, this, sourceSymbol));
+            ReferencesToThis.Add(new SymbolReference(Name, NamespaceInfo.Namespace, FullyQualifiedName, file, start, end, this, sourceSymbol));
         }
 
         public void AddNamespaceImports(IEnumerable<string> imports)
