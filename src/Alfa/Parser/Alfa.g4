@@ -26,8 +26,7 @@
  * the hand-written AlfaParser.ObligationAndAdvice.cs.
  *
  * Numbering contract (the compiler hard-codes these numbers, see TokenToValueTypeHelper,
- * AlfaCompilerFirstPassListener, StructuredAttributeSymbol, ArithmeticFunctionIdentifier and
- * FriendlyErrorMessageResolver):
+ * AlfaCompilerFirstPassListener, ArithmeticFunctionIdentifier and FriendlyErrorMessageResolver):
  *   - token types follow the order of the lexer rules below: 33..41 are the primitive type
  *     keywords string, boolean, integer, double, dateTime, date, time, duration, money;
  *     62..65 are + - * /; 75 is IDENTIFIER. Only append new tokens after IDENTIFIER.

@@ -1,3 +1,4 @@
+using Alfa.Parser;
 using Antlr4.Runtime;
 using Cydetra.Enforcer.PAP;
 
@@ -12,7 +13,7 @@ namespace Cydetra.Enforcer.Alfa.Compiler.Symbols
         /// Fixed value passed to the base as the type token, so every structured attribute reports
         /// the same TypeToken whatever its declaration says.
         /// </summary>
-        private const int STRUCTURED = 75;
+        private const int STRUCTURED = AlfaParser.IDENTIFIER;
 
         /// <summary>
         /// The type is given only by name. TypeSymbol stays null until it is assigned from within
