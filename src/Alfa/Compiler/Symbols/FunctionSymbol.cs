@@ -270,9 +270,9 @@ namespace Cydetra.Enforcer.Alfa.Compiler.Symbols
 
             for (int i = 0; i < x.Arguments.Length; i++)
             {
-                FunctionArgument xType = x.Arguments[i];
-                FunctionArgument yType = y.Arguments[i];
-                if (!xType.Equals(yType))
+                FunctionArgument xArgument = x.Arguments[i];
+                FunctionArgument yArgument = y.Arguments[i];
+                if (!xArgument.Equals(yArgument))
                 {
                     return false;
                 }
