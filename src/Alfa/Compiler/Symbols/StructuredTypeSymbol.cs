@@ -39,7 +39,7 @@ namespace Cydetra.Enforcer.Alfa.Compiler.Symbols
         /// <summary>
         /// Adds a new field (key-value pair) to the structured type.
         /// </summary>
-        /// <param name="name">The name of the field as it's declared in the SAL file. E.g. `petsName`</param>
+        /// <param name="name">The name of the field as it's declared in the Alfa file. E.g. `petsName`</param>
         /// <param name="type">
         /// The type of the field as the Alfa language understands types. Notice that you cannot nest complex types.
         /// </param>
