@@ -1,5 +1,3 @@
-using Cydetra.Enforcer.Alfa.CodeCompletionCore;
-
 namespace Cydetra.Enforcer.Alfa.CodeCompletionCore;
 
 /// <summary>

@@ -12,7 +12,7 @@ namespace Cydetra.Enforcer.Alfa.Extensions
         /// </summary>
         internal static RuleParent GetRuleParentType(this AlfaParser.PermitDenyRuleContext context)
         {
-            var tempCtx = context as RuleContext;
+            RuleContext tempCtx = context;
 
             while (tempCtx != null)
             {
@@ -26,7 +26,7 @@ namespace Cydetra.Enforcer.Alfa.Extensions
 
         internal static string GetParentPolicyName(this AlfaParser.PermitDenyRuleContext context)
         {
-            var ctx = context as RuleContext;
+            RuleContext ctx = context;
 
             // Names are pushed while walking upward, so the stack enumerates outermost first. A
             // policy "p" inside policy set "ps" gives "ps.p".
