@@ -14,8 +14,8 @@ namespace Cydetra.Enforcer.Oasis.Functions
         [PolicyFunction("urn:oasis:names:tc:xacml:1.0:function:string-regexp-match")]
         public static bool IsMatch(string pattern, string toTest)
         {
-            var testType = new Regex(pattern);
-            return testType.IsMatch(toTest);
+            var regex = new Regex(pattern);
+            return regex.IsMatch(toTest);
         }
 
         /// <summary>
