@@ -66,7 +66,7 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
                 throw new OasisPolicyBuilderException(
                     $"You can't add policy rules to {Name} only to policies");
             }
-            children.Add((IOasisAuthorizationPolicy)rule);
+            children.Add(rule);
             return this;
         }
 
