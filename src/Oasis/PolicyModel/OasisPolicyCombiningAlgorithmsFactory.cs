@@ -12,12 +12,12 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
         private static readonly Dictionary<PolicyCombineRule, IOasisPolicyCombineStrategy> policyCombineRules =
             new Dictionary<PolicyCombineRule, IOasisPolicyCombineStrategy>
             {
-                [PolicyCombineRule.FirstApplicable] = new Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms.FirstApplicable(),
-                [PolicyCombineRule.PermitOverrides] = new Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms.PermitOverrides(),
-                [PolicyCombineRule.DenyOverrides] = new Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms.DenyOverrides(),
-                [PolicyCombineRule.DenyUnlessPermit] = new Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms.DenyUnlessPermit(),
-                [PolicyCombineRule.PermitUnlessDeny] = new Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms.PermitUnlessDeny(),
-                [PolicyCombineRule.OnlyOne] = new Cydetra.Enforcer.Oasis.PolicyModel.PolicyCombiningAlgorithms.OnlyOneApplicable()
+                [PolicyCombineRule.FirstApplicable] = new FirstApplicable(),
+                [PolicyCombineRule.PermitOverrides] = new PermitOverrides(),
+                [PolicyCombineRule.DenyOverrides] = new DenyOverrides(),
+                [PolicyCombineRule.DenyUnlessPermit] = new DenyUnlessPermit(),
+                [PolicyCombineRule.PermitUnlessDeny] = new PermitUnlessDeny(),
+                [PolicyCombineRule.OnlyOne] = new OnlyOneApplicable()
             };
 
         public IOasisPolicyCombineStrategy Create(PolicyCombineRule combineRule)
