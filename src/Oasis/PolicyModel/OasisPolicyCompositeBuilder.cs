@@ -17,7 +17,7 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
         /// combiner sees them.
         /// </summary>
         private readonly List<IOasisAuthorizationPolicy> children = new List<IOasisAuthorizationPolicy>();
-        private IOasisPolicyCombineStrategy combineRule;
+        private IOasisPolicyCombineStrategy combineStrategy;
 
         protected OasisPolicyCompositeBuilder(string name) : this(name, defaultCombineFactory)
         {
@@ -35,7 +35,7 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
         public override IPolicyBuilder SetCombineRule(PolicyCombineRule combineRule)
         {
             // Calling this again replaces the previous strategy; the last call wins.
-            this.combineRule = policyCombiningAlgorithmsFactory.Create(combineRule);
+            this.combineStrategy = policyCombiningAlgorithmsFactory.Create(combineRule);
             return this;
         }
 
@@ -73,20 +73,20 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
         protected override OasisPolicyElement CreatePolicyElement(string name)
         {
             // There is no default algorithm, so building before SetCombineRule always fails.
-            if (combineRule == null)
+            if (combineStrategy == null)
             {
                 throw new OasisPolicyBuilderException("No combine rule supplied");
             }
 
             // Copying to an array keeps the built element unaffected by later Add calls on this
             // builder.
-            return CreatePolicyElementWithChildren(TypeToBuild, name, children.ToArray(), combineRule);
+            return CreatePolicyElementWithChildren(TypeToBuild, name, children.ToArray(), combineStrategy);
         }
 
         protected virtual OasisPolicyElement CreatePolicyElementWithChildren(
-            PolicyElementType type, string name, IOasisAuthorizationPolicy[] children, IOasisPolicyCombineStrategy combineRule)
+            PolicyElementType type, string name, IOasisAuthorizationPolicy[] children, IOasisPolicyCombineStrategy combineStrategy)
         {
-            return new OasisCompositePolicy(type, name, children, combineRule);
+            return new OasisCompositePolicy(type, name, children, combineStrategy);
         }
 
         /// <summary>
