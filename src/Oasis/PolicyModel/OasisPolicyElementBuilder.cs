@@ -105,7 +105,7 @@ internal abstract class OasisPolicyElementBuilder : IPolicyBuilder
         // Multicast delegate: every call appends another action, so the same obligation name can
         // be registered more than once and duplicates are kept.
         obligationBuilder += AddPolicyEvaluationAction(onOutcome,
-            (ar, ct) => CreatePolicyEvaluationAction(obligation, ar, ct, arguments)
+            (context, ct) => CreatePolicyEvaluationAction(obligation, context, ct, arguments)
         );
 
         return this;
@@ -121,7 +121,7 @@ internal abstract class OasisPolicyElementBuilder : IPolicyBuilder
         }
 
         adviceBuilder += AddPolicyEvaluationAction(onOutcome,
-            (ar, ct) => CreatePolicyEvaluationAction(advice, ar, ct, arguments));
+            (context, ct) => CreatePolicyEvaluationAction(advice, context, ct, arguments));
 
         return this;
     }
@@ -192,7 +192,7 @@ internal abstract class OasisPolicyElementBuilder : IPolicyBuilder
 
         OasisPolicyOutcomeAction newAction = new OasisPolicyOutcomeAction(matchingOutcome, policyOutcomeActionFactory);
 
-        return obligations => { obligations.Add(newAction); };
+        return actions => { actions.Add(newAction); };
     }
 
     private static async Task<PolicyEvaluationAction> CreatePolicyEvaluationAction(string action,
