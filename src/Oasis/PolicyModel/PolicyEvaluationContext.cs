@@ -61,10 +61,10 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
 
         public bool TryGetCacheResult<TEvaluationResult>(CacheableEvaluable<TEvaluationResult> element, out TEvaluationResult result)
         {
-            var success = resultCache.TryGetValue(element.Name, out var hashResult);
+            var success = resultCache.TryGetValue(element.Name, out var cachedValue);
             // Throws InvalidCastException if two elements with different result types share a
             // name.
-            result = success ? (TEvaluationResult)hashResult : default;
+            result = success ? (TEvaluationResult)cachedValue : default;
 
             return success;
         }
