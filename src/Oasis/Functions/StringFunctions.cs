@@ -103,8 +103,7 @@ namespace Cydetra.Enforcer.Oasis.Functions
         {
             // Tries the .NET form such as "1.02:03:04" first, then the ISO 8601 form such as
             // "P1DT2H".
-            var result = TimeSpan.Zero;
-            if (TimeSpan.TryParse(toConvert, out result))
+            if (TimeSpan.TryParse(toConvert, out var result))
             {
                 return result;
             }
