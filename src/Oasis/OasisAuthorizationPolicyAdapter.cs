@@ -79,7 +79,7 @@ class OasisAuthorizationPolicyAdapter : AuthorizationPolicy
                 result.Advice,
                 logMessage: () => context.Logger.LogDiagnostic($"Resolving policy {this.Name} advice")).ConfigureAwait(false);
 
-            // The cast-free lookup throws KeyNotFoundException for an unmapped outcome, which the
+            // The dictionary lookup throws KeyNotFoundException for an unmapped outcome, which the
             // general catch wraps.
             return new(policyOutcomeMap[result.Outcome], obligations, advice);
         }
