@@ -100,13 +100,13 @@ namespace Cydetra.Enforcer.Oasis.PolicyModel
         /// </summary>
         private void LogIndeterminateResult(IEnforcerLogger evaluationLogger, Exception error)
         {
-            string exceptionToDescription = "";
+            string causeDescription = "";
 
             if (error.InnerException != null)
             {
-                exceptionToDescription = $", due to {error.InnerException.Message}";
+                causeDescription = $", due to {error.InnerException.Message}";
             }
-            Log(evaluationLogger, $"Evaluation of {NameWithType} resulted in an Indeterminate state{exceptionToDescription}");
+            Log(evaluationLogger, $"Evaluation of {NameWithType} resulted in an Indeterminate state{causeDescription}");
         }
 
         protected void Log(IEnforcerLogger evaluationLogger, string logMessage)
