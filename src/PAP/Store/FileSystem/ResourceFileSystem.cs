@@ -62,7 +62,6 @@ internal class ResourceFileSystem : IFileSystem
             {
                 using var stream = resourceAssembly.GetManifestResourceStream(resourceName);
                 using var streamReader = new StreamReader(stream);
-                string file = resourceName;
 
                 var content = await streamReader.ReadToEndAsync().ConfigureAwait(false);
 
@@ -70,7 +69,7 @@ internal class ResourceFileSystem : IFileSystem
                 // IsAlfaOrConfigFile, the config file.
                 var type = IsAlfaFile(resourceName) ? PolicyFileType.PolicyFile : PolicyFileType.AlfaConfiguration;
 
-                yield return new PolicyFile(file, content, type);
+                yield return new PolicyFile(resourceName, content, type);
             }
         }
     }
