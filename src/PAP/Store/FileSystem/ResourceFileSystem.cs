@@ -21,7 +21,7 @@ internal class ResourceFileSystem : IFileSystem
     /// </summary>
     public event EventHandler FileSystemChanged = (a, e) => { };
 
-    public ResourceFileSystem(System.Reflection.Assembly resourceAssembly, string resourceRoot, Microsoft.Extensions.Options.IOptions<PAP.Store.FileSystem.FileSystemOptions> options)
+    public ResourceFileSystem(System.Reflection.Assembly resourceAssembly, string resourceRoot, Microsoft.Extensions.Options.IOptions<FileSystemOptions> options)
     {
         var fsOptions = options.Value;
 
