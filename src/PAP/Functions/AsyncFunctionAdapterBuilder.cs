@@ -57,40 +57,40 @@ internal class AsyncFunctionAdapterBuilder
     {
         // An async target's Task<Task<T>> is unwrapped, so the entry returns the target's own Task<T>.
         var isAsync = returnType.IsGenericType && returnType.GetGenericTypeDefinition() == futureType;
-        var illGenerator = proxyTypeBuilder.DefineMethod(staticInvocationMethod, MethodAttributes.Public | MethodAttributes.Static, CallingConventions.Standard, isAsync ? returnType : futureType.MakeGenericType(returnType), functionArguments).GetILGenerator();
+        var ilGenerator = proxyTypeBuilder.DefineMethod(staticInvocationMethod, MethodAttributes.Public | MethodAttributes.Static, CallingConventions.Standard, isAsync ? returnType : futureType.MakeGenericType(returnType), functionArguments).GetILGenerator();
         for (var i = 0; i < functionArguments.Length; i++)
         {
             // Static method, so argument 0 is the first task.
-            illGenerator.Emit(OpCodes.Ldarg, (short)i);
+            ilGenerator.Emit(OpCodes.Ldarg, (short)i);
         }
-        illGenerator.Emit(OpCodes.Newobj, ctor);
-        illGenerator.Emit(OpCodes.Callvirt, baseType.GetMethod("Execute"));
+        ilGenerator.Emit(OpCodes.Newobj, ctor);
+        ilGenerator.Emit(OpCodes.Callvirt, baseType.GetMethod("Execute"));
         if (isAsync)
         {
-            illGenerator.Emit(OpCodes.Call, typeof(System.Threading.Tasks.TaskExtensions).GetMethods().Single(m => m.Name == "Unwrap" && m.IsGenericMethod).MakeGenericMethod(returnType.GenericTypeArguments[0]));
+            ilGenerator.Emit(OpCodes.Call, typeof(System.Threading.Tasks.TaskExtensions).GetMethods().Single(m => m.Name == "Unwrap" && m.IsGenericMethod).MakeGenericMethod(returnType.GenericTypeArguments[0]));
         }
-        illGenerator.Emit(OpCodes.Ret);
+        ilGenerator.Emit(OpCodes.Ret);
     }
 
     private void AddExecuteTarget()
     {
         // Overrides the abstract ExecuteTarget; HideBySig and Virtual without NewSlot make it an
         // override rather than a new slot.
-        var illGenerator = proxyTypeBuilder.DefineMethod("ExecuteTarget", MethodAttributes.Family | MethodAttributes.Virtual | 
+        var ilGenerator = proxyTypeBuilder.DefineMethod("ExecuteTarget", MethodAttributes.Family | MethodAttributes.Virtual | 
                                                                           MethodAttributes.HideBySig, CallingConventions.Standard | CallingConventions.HasThis, returnType, new Type[0]).GetILGenerator();
-        illGenerator.Emit(OpCodes.Nop);
+        ilGenerator.Emit(OpCodes.Nop);
         // Call the target on each argument.
         for (var i = 0; i < argumentFields.Length; i++)
         {
             // Reading Result is safe here only because Execute has already awaited all tasks.
             var prop = argumentFields[i].FieldType.GetProperty("Result");
-            illGenerator.Emit(OpCodes.Ldarg_0);
-            illGenerator.Emit(OpCodes.Ldfld, argumentFields[i]);
-            illGenerator.Emit(OpCodes.Call, prop.GetGetMethod());
+            ilGenerator.Emit(OpCodes.Ldarg_0);
+            ilGenerator.Emit(OpCodes.Ldfld, argumentFields[i]);
+            ilGenerator.Emit(OpCodes.Call, prop.GetGetMethod());
         }
         // Results are pushed in parameter order, matching the target's static call signature.
-        illGenerator.Emit(OpCodes.Call, target);
-        illGenerator.Emit(OpCodes.Ret);
+        ilGenerator.Emit(OpCodes.Call, target);
+        ilGenerator.Emit(OpCodes.Ret);
     }
 
     private void AddFields()
@@ -105,38 +105,38 @@ internal class AsyncFunctionAdapterBuilder
 
         ctor = proxyTypeBuilder.DefineConstructor(MethodAttributes.Public, CallingConventions.Standard, constructorArgs);
 
-        var illGenerator = ctor.GetILGenerator();
-        illGenerator.Emit(OpCodes.Nop);
+        var ilGenerator = ctor.GetILGenerator();
+        ilGenerator.Emit(OpCodes.Nop);
         var baseCtor = typeof(AsyncFunctionAdapter<>)
             .MakeGenericType(returnType)
             .GetConstructors(BindingFlags.NonPublic | BindingFlags.Instance)
             .First();
         // Create the Tasks array for the AsyncFunctionAdapter
-        illGenerator.Emit(OpCodes.Ldarg_0);
+        ilGenerator.Emit(OpCodes.Ldarg_0);
         // Builds the Task[] for the base constructor; Task<P> upcasts to Task with no conversion.
-        illGenerator.Emit(OpCodes.Ldc_I4, constructorArgs.Length);
-        illGenerator.Emit(OpCodes.Newarr, typeof(Task));
+        ilGenerator.Emit(OpCodes.Ldc_I4, constructorArgs.Length);
+        ilGenerator.Emit(OpCodes.Newarr, typeof(Task));
         // Set each element of the tasks array to the appropriate argument to our Function
         for (var i = 0; i < constructorArgs.Length; i++)
         {
-            illGenerator.Emit(OpCodes.Dup);
-            illGenerator.Emit(OpCodes.Ldc_I4, i);
+            ilGenerator.Emit(OpCodes.Dup);
+            ilGenerator.Emit(OpCodes.Ldc_I4, i);
             // Instance constructor, so argument 0 is this and the tasks start at 1.
-            illGenerator.Emit(OpCodes.Ldarg, (short)(i + 1));
-            illGenerator.Emit(OpCodes.Stelem_Ref);
+            ilGenerator.Emit(OpCodes.Ldarg, (short)(i + 1));
+            ilGenerator.Emit(OpCodes.Stelem_Ref);
         }
         // Call the AsyncFunctionAdapter constructor with tasks representing all arguments to our function.
-        illGenerator.Emit(OpCodes.Call, baseCtor);
+        ilGenerator.Emit(OpCodes.Call, baseCtor);
         // Set each field for the appropriate argument supplied to our Function
         for (var i = 0; i < argumentFields.Length; i++)
         {
             // Each task is also stored typed, so ExecuteTarget can read Result without a cast.
-            illGenerator.Emit(OpCodes.Ldarg_0);
-            illGenerator.Emit(OpCodes.Ldarg, (short)(i + 1));
-            illGenerator.Emit(OpCodes.Stfld, argumentFields[i]);
+            ilGenerator.Emit(OpCodes.Ldarg_0);
+            ilGenerator.Emit(OpCodes.Ldarg, (short)(i + 1));
+            ilGenerator.Emit(OpCodes.Stfld, argumentFields[i]);
         }
 
-        illGenerator.Emit(OpCodes.Ret);
+        ilGenerator.Emit(OpCodes.Ret);
     }
 
     private void CreateTypeBuilder(string typeName)
