@@ -101,9 +101,7 @@ internal class AsyncFunctionAdapterBuilder
 
     private void AddConstructor()
     {
-        var constructorArgs = functionArguments;
-
-        ctor = proxyTypeBuilder.DefineConstructor(MethodAttributes.Public, CallingConventions.Standard, constructorArgs);
+        ctor = proxyTypeBuilder.DefineConstructor(MethodAttributes.Public, CallingConventions.Standard, functionArguments);
 
         var ilGenerator = ctor.GetILGenerator();
         ilGenerator.Emit(OpCodes.Nop);
@@ -114,10 +112,10 @@ internal class AsyncFunctionAdapterBuilder
         // Create the Tasks array for the AsyncFunctionAdapter
         ilGenerator.Emit(OpCodes.Ldarg_0);
         // Builds the Task[] for the base constructor; Task<P> upcasts to Task with no conversion.
-        ilGenerator.Emit(OpCodes.Ldc_I4, constructorArgs.Length);
+        ilGenerator.Emit(OpCodes.Ldc_I4, functionArguments.Length);
         ilGenerator.Emit(OpCodes.Newarr, typeof(Task));
         // Set each element of the tasks array to the appropriate argument to our Function
-        for (var i = 0; i < constructorArgs.Length; i++)
+        for (var i = 0; i < functionArguments.Length; i++)
         {
             ilGenerator.Emit(OpCodes.Dup);
             ilGenerator.Emit(OpCodes.Ldc_I4, i);
