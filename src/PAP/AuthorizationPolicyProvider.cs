@@ -171,10 +171,10 @@ internal class AuthorizationPolicyProvider : IAuthorizationPolicyProvider, IDisp
         }
 
         public Task AddError(string sourceFile, SourcePosition start, SourcePosition end, string reason)
-            => ResolveAndAdd(sourceFile, start.Line, start.Column, reason, this.Errors);
+            => AddIssue(sourceFile, start.Line, start.Column, reason, this.Errors);
 
         public Task AddWarning(string sourceUri, SourcePosition start, SourcePosition end, string reason)
-            => ResolveAndAdd(sourceUri, start.Line, start.Column, reason, this.Warnings);
+            => AddIssue(sourceUri, start.Line, start.Column, reason, this.Warnings);
 
         public BindResult BindFunction(string identifier, FunctionSignature signature)
         {
@@ -184,7 +184,7 @@ internal class AuthorizationPolicyProvider : IAuthorizationPolicyProvider, IDisp
         /// <summary>
         /// Only the start position is recorded; the end position is discarded.
         /// </summary>
-        private Task ResolveAndAdd(string fileUri, int lineNumber, int column, string reason, List<PolicyCompilationIssue> addTo)
+        private Task AddIssue(string fileUri, int lineNumber, int column, string reason, List<PolicyCompilationIssue> addTo)
         {
             addTo.Add(new PolicyCompilationIssue(
                 fileUri,
