@@ -72,12 +72,11 @@ public abstract class PolicyDecisionPoint : IPolicyDecisionPoint
         // end up last in the merged result.
         if (requestContext != null)
         {
-            IChainOfResponsibilityElement requestChain = new ChainOfResponsibilityElement(
+            chainOfResponsibilityToUse = new ChainOfResponsibilityElement(
                 requestContext,
                 this.pipChainOfResponsibility,
                 this.options.PolicyInformationPointFailureBehavior,
                 options.DiagnosticAttributeSensitivityLoggingLevel);
-            chainOfResponsibilityToUse = requestChain;
         }
         else
         {
