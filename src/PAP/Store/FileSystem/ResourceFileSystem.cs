@@ -21,7 +21,7 @@ internal class ResourceFileSystem : IFileSystem
     /// </summary>
     public event EventHandler FileSystemChanged = (a, e) => { };
 
-    public ResourceFileSystem(System.Reflection.Assembly resourceAssembly, string resourceRoot, Microsoft.Extensions.Options.IOptions<PAP.Store.FileSystem.FileSystemOptions> options)
+    public ResourceFileSystem(System.Reflection.Assembly resourceAssembly, string resourceRoot, Microsoft.Extensions.Options.IOptions<FileSystemOptions> options)
     {
         var fsOptions = options.Value;
 
@@ -62,7 +62,6 @@ internal class ResourceFileSystem : IFileSystem
             {
                 using var stream = resourceAssembly.GetManifestResourceStream(resourceName);
                 using var streamReader = new StreamReader(stream);
-                string file = resourceName;
 
                 var content = await streamReader.ReadToEndAsync().ConfigureAwait(false);
 
@@ -70,7 +69,7 @@ internal class ResourceFileSystem : IFileSystem
                 // IsAlfaOrConfigFile, the config file.
                 var type = IsAlfaFile(resourceName) ? PolicyFileType.PolicyFile : PolicyFileType.AlfaConfiguration;
 
-                yield return new PolicyFile(file, content, type);
+                yield return new PolicyFile(resourceName, content, type);
             }
         }
     }
