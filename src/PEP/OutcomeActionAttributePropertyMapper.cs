@@ -208,26 +208,26 @@ internal class OutcomeActionAttributePropertyMapper<TParameter> where TParameter
 
         // The lookup key includes the value type derived from the property, so a value of a
         // different type for the same Id and Category does not match.
-        var mappedType =
+        var mappedAttribute =
             new PolicyAttribute(metadata.Id, GetPolicyValueType(property.PropertyType), metadata.Category);
-        var value = attributeValues
-            .Where(av => av.IsValueFor(mappedType))
+        var matchingValues = attributeValues
+            .Where(av => av.IsValueFor(mappedAttribute))
             .ToArray();
 
         // With no match the property keeps whatever the TParameter constructor gave it.
-        if (value.Length == 0)
+        if (matchingValues.Length == 0)
         {
             return;
         }
 
         // Two matching values for one single-value property are refused here. Several values
         // inside one match are refused later by the single-value extractors.
-        if (value.Length > 1 && property.PropertyType.IsArray is false)
+        if (matchingValues.Length > 1 && property.PropertyType.IsArray is false)
         {
-            throw new OutcomeActionHandlerMultiValueAttributeException(mappedType);
+            throw new OutcomeActionHandlerMultiValueAttributeException(mappedAttribute);
         }
 
-        var propertyValue = GetValueForPropertyType(property.PropertyType, value);
+        var propertyValue = GetValueForPropertyType(property.PropertyType, matchingValues);
 
         property.SetValue(handlerArguments, propertyValue);
     }
