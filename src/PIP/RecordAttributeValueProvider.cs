@@ -47,7 +47,7 @@ namespace Cydetra.Enforcer.PIP
         private static ConcurrentDictionary<PropertyInfo, PolicyAttributeValueAttribute> propertyPolicyAttributeValueMap = new ConcurrentDictionary<PropertyInfo, PolicyAttributeValueAttribute>();
 
         // only look up conversion metadata of a given property once
-        private static ConcurrentDictionary<PropertyInfo, ConversionMetadata> conversionMetataDataMap = new ConcurrentDictionary<PropertyInfo, ConversionMetadata>();
+        private static ConcurrentDictionary<PropertyInfo, ConversionMetadata> conversionMetadataMap = new ConcurrentDictionary<PropertyInfo, ConversionMetadata>();
 
         // mapping of source type to converter function
         private readonly Dictionary<Type, Func<object, object>> supportedIntegralTypesArrayConversionMap = new Dictionary<Type, Func<object, object>>
@@ -210,7 +210,7 @@ namespace Cydetra.Enforcer.PIP
 
         private AttributeValueResult<T> ConvertValueToAttributeValueResult<T>(PropertyInfo property, object value, PolicyAttributeValueAttribute pava)
         {
-            var conversionMetadata = conversionMetataDataMap.GetOrAdd(property, GetConversionMetadata);
+            var conversionMetadata = conversionMetadataMap.GetOrAdd(property, GetConversionMetadata);
 
             // We don't know the source type at compile time, so have to do a runtime conversion before casting to T
             if (conversionMetadata.RequiresConversion)
