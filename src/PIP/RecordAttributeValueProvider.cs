@@ -166,9 +166,7 @@ namespace Cydetra.Enforcer.PIP
                 {
                     if (record == null)
                     {
-                        var putativeRecord = await GetRecordValue(attributeResolver, ct).ConfigureAwait(false);
-
-                        record = putativeRecord;
+                        record = await GetRecordValue(attributeResolver, ct).ConfigureAwait(false);
 
                         // A fetch that returns null throws every time and leaves record null, so
                         // the next call fetches again.
