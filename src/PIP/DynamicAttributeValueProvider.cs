@@ -46,9 +46,9 @@ public class DynamicAttributeValueProvider : AttributeValueProvider,
 
         public override bool Equals(object? obj)
         {
-            if (obj is PolicyAttributeKey v)
+            if (obj is PolicyAttributeKey other)
             {
-                return Category == v.Category && Id == v.Id;
+                return Category == other.Category && Id == other.Id;
             }
 
             return false;
@@ -128,24 +128,24 @@ public class DynamicAttributeValueProvider : AttributeValueProvider,
         ct.ThrowIfCancellationRequested();
         // The key compares only category and name, so a lookup with the same names but another
         // value type still finds the stored entry. The RuntimeType check below handles that case.
-        if (this.attributeValues.TryGetValue(new PolicyAttributeKey(attribute), out var m))
+        if (this.attributeValues.TryGetValue(new PolicyAttributeKey(attribute), out var storedDetails))
         {
             // The requested type differs from the stored one. The values are passed to the coercer
             // as objects; if coercion fails, the result is the cacheable empty result, not an
             // exception.
-            if (m.RuntimeType != typeof(T))
+            if (storedDetails.RuntimeType != typeof(T))
             {
-                var values = m.ValuesAsObject;
-                if (valueCoercer.TryCoerce<T>(values, out var tVals))
+                var values = storedDetails.ValuesAsObject;
+                if (valueCoercer.TryCoerce<T>(values, out var coercedValues))
                 {
-                    return new ValueTask<AttributeValueResult<T>>(new AttributeValueResult<T>(tVals.ToArray(), true, m.Sensitivity));
+                    return new ValueTask<AttributeValueResult<T>>(new AttributeValueResult<T>(coercedValues.ToArray(), true, storedDetails.Sensitivity));
                 }
 
                 return new ValueTask<AttributeValueResult<T>>(AttributeValueResult<T>.CacheableEmpty);
             }
             // The cast holds because Add<T> only stores PolicyAttributeDetails<T> with T equal to
             // the attribute's RuntimeType, and that type matched typeof(T) just above.
-            var details = (PolicyAttributeDetails<T>)m;
+            var details = (PolicyAttributeDetails<T>)storedDetails;
             return new ValueTask<AttributeValueResult<T>>(details.Values);
         }
 
@@ -388,15 +388,15 @@ public class DynamicAttributeValueProvider : AttributeValueProvider,
         // The category is registered before the stored-type check below, so a call that then
         // throws still leaves its category listed as supported.
         supportedCategories.Add(attribute.Category);
-        if (this.attributeValues.TryGetValue(key, out var mr))
+        if (this.attributeValues.TryGetValue(key, out var existingDetails))
         {
             // The same category and name were stored earlier under another value type. The
             // exception reports the stored runtime type.
-            if (mr.Type != attribute.Type)
+            if (existingDetails.Type != attribute.Type)
             {
-                throw new PolicyAttributeTypeMismatchException(attribute, mr.RuntimeType);
+                throw new PolicyAttributeTypeMismatchException(attribute, existingDetails.RuntimeType);
             }
-            var details = (PolicyAttributeDetails<T>)mr;
+            var details = (PolicyAttributeDetails<T>)existingDetails;
             var newValues = new List<T>(details.Values.Values);
             newValues.AddRange(values);
             // Replaces the entry instead of editing it, so callers holding an earlier
@@ -496,7 +496,7 @@ public class DynamicAttributeValueProvider : AttributeValueProvider,
 
     private (object[], PolicyAttributeSensitivity) GetValues<T>(PolicyAttributeDetails details)
     {
-        var d = (PolicyAttributeDetails<T>)details;
-        return (d.Values.Values.Cast<object>().ToArray(), d.Values.Sensitivity);
+        var typedDetails = (PolicyAttributeDetails<T>)details;
+        return (typedDetails.Values.Values.Cast<object>().ToArray(), typedDetails.Values.Sensitivity);
     }
 }
