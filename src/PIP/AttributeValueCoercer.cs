@@ -129,7 +129,7 @@ internal class AttributeValueCoercer : IAttributeValueCoercer
         }
 
         // A whole decimal beyond the long range makes ToInt64 throw rather than return false.
-        converted = decimal.ToInt64((decimal)source);
+        converted = decimal.ToInt64(d);
         return true;
     }
 
