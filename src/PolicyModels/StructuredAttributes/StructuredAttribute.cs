@@ -1,27 +1,27 @@
-using System.Collections.Concurrent;
+using System;
 using System.Collections.Generic;
-using System.Reflection.Emit;
-using System.Runtime.CompilerServices;
-using System.Linq.Expressions;
 
 namespace Cydetra.Enforcer.PolicyModels.StructuredAttributes
 {
     /// <summary>
-    /// A structured attribute that caches reflected fields for optimum performance
+    /// Base class for a structured attribute
     /// </summary>
-    public abstract class StructuredAttribute<TSource> : StructuredAttribute
-        where TSource : StructuredAttribute<TSource>
+    public abstract class StructuredAttribute : IComparable<StructuredAttribute>
     {
+        protected StructuredAttribute() {}
+        
         /// <summary>
-        /// The static field is per closed generic type, so each derived attribute class gets its
-        /// own DynamicSource and shares it across all instances.
+        /// Returns every value bound to the named field, converted to T.
         /// </summary>
-        private static readonly DynamicSource<TSource> source = new DynamicSource<TSource>();
-
+        public abstract IReadOnlyCollection<T> Get<T>(string fieldName);
+        
         /// <summary>
-        /// The cast always succeeds because the constraint requires TSource to be the deriving
-        /// class itself.
+        /// Structured attributes are not ordered unless a subclass overrides this, so comparing
+        /// them makes evaluation indeterminate.
         /// </summary>
-        public override IReadOnlyCollection<T> Get<T>(string fieldName) => source.Get<T>((TSource) this, fieldName);
+        public virtual int CompareTo(StructuredAttribute other)
+        {
+            throw new IndeterminateException($"Structured attributes of underlying type {GetType()} can not be compared");
+        }
     }
 }
