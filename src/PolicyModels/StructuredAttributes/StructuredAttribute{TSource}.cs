@@ -1,8 +1,4 @@
-using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Reflection.Emit;
-using System.Runtime.CompilerServices;
-using System.Linq.Expressions;
 
 namespace Cydetra.Enforcer.PolicyModels.StructuredAttributes
 {
