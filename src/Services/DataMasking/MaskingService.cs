@@ -137,7 +137,7 @@ namespace Cydetra.Enforcer.Services.DataMasking
             return typeof(System.Collections.IEnumerable).IsAssignableFrom(type);
         }
 
-        private void AddCollectionMembersForProcessing(object collection, int currrentNestingLevel,
+        private void AddCollectionMembersForProcessing(object collection, int currentNestingLevel,
             Stack<ObjectWithNesting> objectsToProcess, HashSet<object> processed = null)
         {
             foreach (var member in (System.Collections.IEnumerable)collection)
@@ -146,7 +146,7 @@ namespace Cydetra.Enforcer.Services.DataMasking
                 // holds its owner ends.
                 if (member != null && processed?.Contains(member) != true)
                 {
-                    objectsToProcess.Push(new ObjectWithNesting(member, currrentNestingLevel + 1));
+                    objectsToProcess.Push(new ObjectWithNesting(member, currentNestingLevel + 1));
                 }
             }
         }
