@@ -199,12 +199,12 @@ namespace Cydetra.Enforcer.Services.DataMasking
             // stores the default.
             if (toMask != null && !TypesAreCompatible(property.PropertyType, toMask.GetType()))
             {
-                object convertedType = null;
+                object convertedValue = null;
                 try
                 {
                     // Falls back to IConvertible conversion, e.g. a masked int 0 into a long or
                     // long? property.
-                    convertedType = Convert.ChangeType(toMask, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
+                    convertedValue = Convert.ChangeType(toMask, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
                 }
                 catch (Exception exception)
                 {
@@ -214,9 +214,9 @@ namespace Cydetra.Enforcer.Services.DataMasking
                            exception);
                 }
 
-                if (convertedType != null)
+                if (convertedValue != null)
                 {
-                    maskedValue = convertedType;
+                    maskedValue = convertedValue;
                     return true;
                 }
                 else
