@@ -193,24 +193,24 @@ namespace Cydetra.Enforcer.Services.DataMasking
                     MaskedTypeException($"Type {property.DeclaringType.Name} property {property.Name} is attempting to mask but the property is not writable");
             }
 
-            object toMask = maskingCategory.GetMaskedValue(currentValue);
+            object maskingValue = maskingCategory.GetMaskedValue(currentValue);
 
             // A null masked value is assigned as is; for non-nullable value types SetValue then
             // stores the default.
-            if (toMask != null && !TypesAreCompatible(property.PropertyType, toMask.GetType()))
+            if (maskingValue != null && !TypesAreCompatible(property.PropertyType, maskingValue.GetType()))
             {
                 object convertedValue = null;
                 try
                 {
                     // Falls back to IConvertible conversion, e.g. a masked int 0 into a long or
                     // long? property.
-                    convertedValue = Convert.ChangeType(toMask, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
+                    convertedValue = Convert.ChangeType(maskingValue, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
                 }
                 catch (Exception exception)
                 {
                    throw new 
                        MaskedTypeException(
-                           $"{property.DeclaringType.Name} property {property.Name} attempted to mask with incompatible masking value {toMask}",
+                           $"{property.DeclaringType.Name} property {property.Name} attempted to mask with incompatible masking value {maskingValue}",
                            exception);
                 }
 
@@ -222,11 +222,11 @@ namespace Cydetra.Enforcer.Services.DataMasking
                 else
                 {
                     throw new
-                        MaskedTypeException($"Type {property.DeclaringType.Name} property {property.Name} is attempting to mask but has incompatible value {toMask}");
+                        MaskedTypeException($"Type {property.DeclaringType.Name} property {property.Name} is attempting to mask but has incompatible value {maskingValue}");
                 }
             }
 
-            maskedValue = toMask;
+            maskedValue = maskingValue;
             return true;
             
         }
