@@ -137,7 +137,7 @@ namespace Cydetra.Enforcer.Services.DataMasking
             return typeof(System.Collections.IEnumerable).IsAssignableFrom(type);
         }
 
-        private void AddCollectionMembersForProcessing(object collection, int currrentNestingLevel,
+        private void AddCollectionMembersForProcessing(object collection, int currentNestingLevel,
             Stack<ObjectWithNesting> objectsToProcess, HashSet<object> processed = null)
         {
             foreach (var member in (System.Collections.IEnumerable)collection)
@@ -146,7 +146,7 @@ namespace Cydetra.Enforcer.Services.DataMasking
                 // holds its owner ends.
                 if (member != null && processed?.Contains(member) != true)
                 {
-                    objectsToProcess.Push(new ObjectWithNesting(member, currrentNestingLevel + 1));
+                    objectsToProcess.Push(new ObjectWithNesting(member, currentNestingLevel + 1));
                 }
             }
         }
@@ -193,40 +193,40 @@ namespace Cydetra.Enforcer.Services.DataMasking
                     MaskedTypeException($"Type {property.DeclaringType.Name} property {property.Name} is attempting to mask but the property is not writable");
             }
 
-            object toMask = maskingCategory.GetMaskedValue(currentValue);
+            object maskingValue = maskingCategory.GetMaskedValue(currentValue);
 
             // A null masked value is assigned as is; for non-nullable value types SetValue then
             // stores the default.
-            if (toMask != null && !TypesAreCompatible(property.PropertyType, toMask.GetType()))
+            if (maskingValue != null && !TypesAreCompatible(property.PropertyType, maskingValue.GetType()))
             {
-                object convertedType = null;
+                object convertedValue = null;
                 try
                 {
                     // Falls back to IConvertible conversion, e.g. a masked int 0 into a long or
                     // long? property.
-                    convertedType = Convert.ChangeType(toMask, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
+                    convertedValue = Convert.ChangeType(maskingValue, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
                 }
                 catch (Exception exception)
                 {
                    throw new 
                        MaskedTypeException(
-                           $"{property.DeclaringType.Name} property {property.Name} attempted to mask with incompatible masking value {toMask}",
+                           $"{property.DeclaringType.Name} property {property.Name} attempted to mask with incompatible masking value {maskingValue}",
                            exception);
                 }
 
-                if (convertedType != null)
+                if (convertedValue != null)
                 {
-                    maskedValue = convertedType;
+                    maskedValue = convertedValue;
                     return true;
                 }
                 else
                 {
                     throw new
-                        MaskedTypeException($"Type {property.DeclaringType.Name} property {property.Name} is attempting to mask but has incompatible value {toMask}");
+                        MaskedTypeException($"Type {property.DeclaringType.Name} property {property.Name} is attempting to mask but has incompatible value {maskingValue}");
                 }
             }
 
-            maskedValue = toMask;
+            maskedValue = maskingValue;
             return true;
             
         }
