@@ -237,9 +237,9 @@ namespace Cydetra.Enforcer
 
             // Built here from the given arguments, so this store ignores any FileSystemOptions
             // configured elsewhere in the container.
-            IFileSystem store = new PAP.Store.FileSystem.FileSystem(storeRootDirectory, options);
+            IFileSystem fileSystem = new PAP.Store.FileSystem.FileSystem(storeRootDirectory, options);
 
-            builder.Services.AddSingleton(store);
+            builder.Services.AddSingleton(fileSystem);
             builder.Services.AddSingleton<IPolicyStore, FileSystemPolicyStore>();
             return builder;
         }
