@@ -24,14 +24,6 @@
  * classes internal: the committed listener and visitor are internal, and a public parser cannot
  * expose them in its signatures. ObligationContext/AdviceContext get IObligationAndAdvice from
  * the hand-written AlfaParser.ObligationAndAdvice.cs.
- *
- * Numbering contract (the compiler hard-codes these numbers, see TokenToValueTypeHelper,
- * AlfaCompilerFirstPassListener, ArithmeticFunctionIdentifier and FriendlyErrorMessageResolver):
- *   - token types follow the order of the lexer rules below: 33..41 are the primitive type
- *     keywords string, boolean, integer, double, dateTime, date, time, duration, money;
- *     62..65 are + - * /; 75 is IDENTIFIER. Only append new tokens after IDENTIFIER.
- *   - parser rule indices follow the order of the parser rules below (0 body ... 158
- *     letExpressionToEOF); the listener/visitor method order is the same. Do not reorder.
  */
 grammar Alfa;
 
