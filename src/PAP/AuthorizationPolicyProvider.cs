@@ -39,8 +39,8 @@ internal class AuthorizationPolicyProvider : IAuthorizationPolicyProvider, IDisp
         this.policyStore = policyStore ?? throw new ArgumentNullException(nameof(policyStore));
         this.compiler = compiler ?? throw new ArgumentNullException(nameof(compiler));
         this.functionResolver = functionResolver ?? throw new ArgumentNullException(nameof(functionResolver));
-        logger = loggerFactory.Create("PAP");
-        compilationLogger = loggerFactory.Create("PAP.Compiler");
+        logger = loggerFactory.Create(Services.Logging.EnforcerLoggerSources.PAP);
+        compilationLogger = loggerFactory.Create(Services.Logging.EnforcerLoggerSources.PAPCompilationReporting);
         // The handler keeps this instance reachable from the store until Dispose unsubscribes it.
         policyStore.ReloadPolicy += this.ReloadPolicy;
     }
