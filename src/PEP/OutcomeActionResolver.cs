@@ -20,7 +20,7 @@ class OutcomeActionResolver : IOutcomeActionResolver
         }
         this.handlers = handlers ?? throw new ArgumentNullException(nameof(handlers));
         this.handlerFactories = handlerFactories ?? throw new ArgumentNullException(nameof(handlerFactories));
-        logger = loggerFactory.Create("PEP");
+        logger = loggerFactory.Create(EnforcerLoggerSources.PEP);
         // Handler and factory names share one namespace; a name used twice, even once as a handler
         // and once as a factory, fails construction. This keeps the SingleOrDefault lookups in
         // TryGetHandler from throwing on duplicates.

@@ -103,7 +103,7 @@ namespace Cydetra.Enforcer.PEP
             // selects the deny map.
             pepOptions = options.Value ?? new PolicyEnforcementPointOptions();
 
-            var pepLogger = loggerFactory.Create("PEP");
+            var pepLogger = loggerFactory.Create(EnforcerLoggerSources.PEP);
 
             pepLogger.LogInformation($"PEP created with bias {pepOptions.Bias}");
         }
@@ -122,7 +122,7 @@ namespace Cydetra.Enforcer.PEP
                 throw new ArgumentNullException(nameof(scopedOutcomeActionHandlers));
             }
 
-            var evaluationLogger = loggerFactory.Create("Policy.Evaluation");
+            var evaluationLogger = loggerFactory.Create(EnforcerLoggerSources.PolicyEvaluation);
             using var _ = evaluationLogger.BeginScope(nameof(Evaluate));
             // Each call gets a fresh correlation id, which lets all log entries from one
             // evaluation be grouped under CorrelationPropertyName.
