@@ -11,7 +11,7 @@ namespace Cydetra.Enforcer.PDP;
 public interface IPolicyDecisionPoint
 {
     /// <summary>
-    ///     Attempts to preload a registered policy based on the provided <see cref="IEnforcerConfiguration" />.
+    ///     Attempts to preload a registered policy based on the provided <see cref="EnforcerOptions" />.
     /// </summary>
     Task PreLoadPolicies();
 
