@@ -1,13 +1,13 @@
 namespace Cydetra.Enforcer.PEP;
 
 /// <summary>
-///     Retrieve the <see cref="OutcomeActionHandler" /> for a given <see cref="OutcomeActionConditionDefinition" />
+///     Retrieve the <see cref="OutcomeActionHandler" /> for a given <see cref="PolicyModels.PolicyEvaluationAction" />
 /// </summary>
 public interface IOutcomeActionResolver
 {
     /// <summary>
     ///     Attempts to resolve an <see cref="OutcomeActionHandler" /> for a given
-    ///     <see cref="OutcomeActionConditionDefinition" />
+    ///     <see cref="PolicyModels.PolicyEvaluationAction" />
     /// </summary>
     /// <param name="name">The name of the outcome action to resolve</param>
     /// <param name="handler">

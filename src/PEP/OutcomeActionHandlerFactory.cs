@@ -2,7 +2,7 @@ namespace Cydetra.Enforcer.PEP;
 
 /// <summary>
 ///     Responsible for generating an instance of <see cref="OutcomeActionHandler" /> for a given
-///     <see cref="ObligationHandlerDefinition" />
+///     <see cref="PolicyModels.PolicyEvaluationAction" />
 /// </summary>
 public abstract class OutcomeActionHandlerFactory : INameable
 {

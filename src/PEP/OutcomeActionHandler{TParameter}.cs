@@ -4,7 +4,7 @@ using Cydetra.Enforcer.Services.Logging;
 namespace Cydetra.Enforcer.PEP;
 
 /// <summary>
-///     Handler for an outcome action condition that has been returned as part of a <see cref="PolicyDecisionResult" />.
+///     Handler for an outcome action condition that has been returned as part of a <see cref="PolicyEvaluationResult" />.
 ///     The handler is expected to be implemented so that it executes an external action relating to the value of the
 ///     decision.
 ///     <exception cref="OutcomeActionHandlerParameterMissingException">
