@@ -135,9 +135,9 @@ internal class AlfaCompilerFirstPassListener(
 
         if (ruleCombinator.Length > 1)
         {
-            foreach (var f in ruleCombinator)
+            foreach (var combinator in ruleCombinator)
             {
-                compilerServices.AddError(this.sourceFileName, f, "Policyset has multiple rule combinators");
+                compilerServices.AddError(this.sourceFileName, combinator, "Policyset has multiple rule combinators");
             }
         }
 
@@ -211,9 +211,9 @@ internal class AlfaCompilerFirstPassListener(
 
         if (ruleCombinator.Length > 1)
         {
-            foreach (var f in ruleCombinator)
+            foreach (var combinator in ruleCombinator)
             {
-                compilerServices.AddError(this.sourceFileName, f, "Policy has multiple rule combinators");
+                compilerServices.AddError(this.sourceFileName, combinator, "Policy has multiple rule combinators");
             }
         }
 
